@@ -1,0 +1,7 @@
+namespace Zalvirio.Clash.Application.Controller.EditData.Response
+{
+    public class DelClashDataByUserIdResponse
+    {
+        public string ResponseInfo { get; set; } = "";
+    }
+}

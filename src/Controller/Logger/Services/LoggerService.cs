@@ -1,0 +1,24 @@
+using Zalvirio.Clash.Core.ClashModels;
+using Zalvirio.Clash.Application.Controller.Logger.Dto;
+using Microsoft.Extensions.Hosting;
+using Newtonsoft.Json;
+using Furion;
+using Furion.DependencyInjection;
+using Furion.Logging.Extensions;
+using SqlSugar;
+
+namespace Zalvirio.Clash.Application.Controller.Logger.Services;
+
+/// <summary>
+/// 日志服务类
+/// </summary>
+public class LoggerService: ITransient, IPrivateDependency, ILoggerService
+{
+    private readonly SqlSugarClient _db;
+
+    public LoggerService(ISqlSugarRepository repository)
+    {
+        _db = repository.Context;
+        _db.ChangeDatabase("clash");
+    }
+}

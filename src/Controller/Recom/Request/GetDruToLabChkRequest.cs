@@ -1,0 +1,12 @@
+namespace Zalvirio.Clash.Application.Controller.Recom.Request
+{
+    public class GetDruToLabChkRequest
+    {
+        public int Id { get; set; }
+        /// <summary>
+        /// Unlike other requests, 0 is allowed and is compared literally against the cached Gender.
+        /// </summary>
+        [Range(0, 2, ErrorMessage = "性别(0 通用 1 男 2 女)")]
+        public int Gender { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using Zalvirio.Clash.Application.Controller.Recom.HelperModels;
+
+namespace Zalvirio.Clash.Application.Controller.Recom.Response
+{
+    /// <summary>
+    /// IllList starts empty, never null.
+    /// </summary>
+    public class GetLabtoIllResponse
+    {
+        public GetLabtoIllResponse()
+        {
+            IllList = new List<IllHelp>();
+        }
+        public List<IllHelp> IllList { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+using Zalvirio.Clash.Application.Controller.Clash.Response;
+using Zalvirio.Clash.Core.JsonKeyModels;
+
+namespace Zalvirio.Clash.Application.Helper.Enums
+{
+    /// <summary>
+    /// 展示类型
+    /// </summary>
+
+    public enum ShowTypeEnum
+    {
+        /// <summary>
+        /// 提示
+        /// </summary>
+        Tips = 1,
+        /// <summary>
+        /// 冲突提示
+        /// </summary>
+        Clash = 2
+    }
+}
