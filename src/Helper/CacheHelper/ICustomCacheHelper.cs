@@ -1,7 +1,5 @@
 using Zalvirio.Clash.Core.BaseModels;
 using Zalvirio.Clash.Core.ClashModels;
-using Zalvirio.Clash.Core.CommonModels;
-using Zalvirio.Clash.Core.XModels;
 using Furion.DatabaseAccessor;
 using System.Collections.Generic;
 

@@ -1,5 +1,4 @@
 using Zalvirio.Clash.Application.Controller.Clash.Response;
-using Zalvirio.Clash.Core.JsonKeyModels;
 
 namespace Zalvirio.Clash.Application.Helper.Enums
 {

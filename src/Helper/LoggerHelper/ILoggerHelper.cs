@@ -1,4 +1,3 @@
-using Zalvirio.Clash.Core.RegisterModels;
 using Furion.DatabaseAccessor;
 using Microsoft.AspNetCore.Mvc.Filters;
 using System.Security.Claims;

@@ -1,13 +1,7 @@
 using Zalvirio.Clash.Application.Controller.Clash.HelperModels;
-using Zalvirio.Clash.Application.Controller.Clash.IController;
 using Zalvirio.Clash.Application.Controller.Clash.Request;
-using Zalvirio.Clash.Application.Controller.Clash.Response.StationaryShared;
-using Zalvirio.Clash.Application.Entities;
 using Zalvirio.Clash.Application.Helper;
 using Zalvirio.Clash.Application.Helper.CacheHelper;
-using Zalvirio.Clash.Application.Helper.MediStory;
-using Zalvirio.Clash.Application.Helper.SparkDeskHelper;
-using Zalvirio.Clash.Application.Helper.YdcHelper;
 using Furion.DependencyInjection;
 using System.Collections.Generic;
 

@@ -1,7 +1,6 @@
 using System.Linq.Expressions;
 using System.Text.RegularExpressions;
 using Zalvirio.Analysis.Application.Controller.Distinguish.Response;
-using Zalvirio.Analysis.Core;
 using Zalvirio.Clash.Application.Controller.Clash.HelperModels;
 using Zalvirio.Clash.Application.GlobalHelper.CacheHelper;
 using Zalvirio.Clash.Application.GlobalHelper.CacheHelper.CacheDtos;

@@ -3,7 +3,6 @@ using Zalvirio.Clash.Application.Controller.Clash.Request;
 using Zalvirio.Clash.Application.Controller.Clash.Response;
 using Zalvirio.Clash.Core.BaseModels;
 using Zalvirio.Clash.Core.ClashModels;
-using Zalvirio.Clash.Core.CommonModels;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
@@ -21,13 +20,13 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
         /// </summary>
         /// <param name="caseText"></param>
         /// <returns></returns>
-        (Dictionary<string, List<VitalSignsCrisis>>, bool) AnalysisVitalSignsCrisis(string caseText, string age,
+        (Dictionary<string, List<VitalSignsCrisis>> vitalSignsCrisis, bool ChildrenFlag) AnalysisVitalSignsCrisis(string caseText, string age,
             VitalSignsTextExtendedParameters vitalSignsTextModel);
         /// <summary>
         /// The async twin returns the same tuple. It holds the readings grouped by title name, plus
         /// a flag, so both versions should be changed together.
         /// </summary>
-        Task<(Dictionary<string, List<VitalSignsCrisis>>, bool)> AnalysisVitalSignsCrisisAsync(string caseText, string age,
+        Task<(Dictionary<string, List<VitalSignsCrisis>> vitalSignsCrisis, bool ChildrenFlag)> AnalysisVitalSignsCrisisAsync(string caseText, string age,
             VitalSignsTextExtendedParameters vitalSignsTextModel);
         /// <summary>
         /// 成人：获取类似WEWS评分
@@ -54,19 +53,19 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
         /// </summary>
         /// <param name="caseText"></param>
         /// <returns></returns>
-        (int id, int score, string name) GetConsciousnessScore(string caseText);
+        (int score, int serious, string tempStr) GetConsciousnessScore(string caseText);
         /// <summary>
         /// 获取呼吸系统打分
         /// </summary>
         /// <param name="vitalSignsCrisis"></param>
         /// <returns></returns>
-        (int id, int score, string name) GetRespiratorySystemScore(Dictionary<string, List<VitalSignsCrisis>> vitalSignsCrisis, string caseText);
+        (int score, int serious, string tempStr) GetRespiratorySystemScore(Dictionary<string, List<VitalSignsCrisis>> vitalSignsCrisis, string caseText);
         /// <summary>
         /// 获取成人循环系统打分
         /// </summary>
         /// <param name="vitalSignsCrisis"></param>
         /// <returns></returns>
-        (int id, int score, string name) GetCirculatorySystemScore(Dictionary<string, List<VitalSignsCrisis>> vitalSignsCrisis, string caseText);
+        (int score, int serious, string tempStr) GetCirculatorySystemScore(Dictionary<string, List<VitalSignsCrisis>> vitalSignsCrisis, string caseText);
         /// <summary>
         ///     获取危机值生命体征打分 成人
         /// </summary>
@@ -81,7 +80,7 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
         /// <param name="valueOne"></param>
         /// <param name="ageValue"></param>
         /// <returns></returns>
-        (int score, bool IsAddOne) GetVitalSignsCrisisChildrenScore(string titleName, double valueOne, double ageValue,
+        (int score, bool isScrious) GetVitalSignsCrisisChildrenScore(string titleName, double valueOne, double ageValue,
     string caseText);
     }
 }

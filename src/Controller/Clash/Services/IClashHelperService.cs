@@ -1,10 +1,8 @@
 using Zalvirio.Analysis.Application.Controller.Distinguish.Response;
-using Zalvirio.Clash.Application.Controller.Clash.Helper;
 using Zalvirio.Clash.Application.Controller.Clash.HelperModels;
 using Zalvirio.Clash.Application.Controller.Clash.Request;
 using Zalvirio.Clash.Core.BaseModels;
 using Zalvirio.Clash.Core.ClashModels;
-using Zalvirio.Clash.Core.RegisterModels;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
@@ -35,23 +33,23 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
         /// <param name="unit"></param>
         /// <returns></returns>
         int AgeUnitConverDay(int value, string unit);
-        (string str2, string type) AnalysisASA(string caseText);
+        (string asa, string strASA) AnalysisASA(string caseText);
         /// <summary>
         /// Pairs with AnalysisChkAsync below.
         /// </summary>
         List<AnalysisChk> AnalysisChk(string caseText);
         Task<List<AnalysisChk>> AnalysisChkAsync(string caseText);
 
-        (List<AnalysisDru>, string) AnalysisDru(string caseText);
+        (List<AnalysisDru> druList, string caseText) AnalysisDru(string caseText);
         /// <summary>
         /// Returns the parsed drugs plus a second string, in the same shape as the sync version.
         /// </summary>
-        Task<(List<AnalysisDru>, string)> AnalysisDruAsync(string caseText);
-        (List<AnalysisFmu>, string) AnalysisFmu(string caseText);
+        Task<(List<AnalysisDru> druList, string caseText)> AnalysisDruAsync(string caseText);
+        (List<AnalysisFmu> fmuList, string caseText) AnalysisFmu(string caseText);
         /// <summary>
         /// Has the same tuple shape as AnalysisFmu.
         /// </summary>
-        Task<(List<AnalysisFmu>, string)> AnalysisFmuAsync(string caseText);
+        Task<(List<AnalysisFmu> fmuList, string caseText)> AnalysisFmuAsync(string caseText);
         List<AnalysisLab> AnalysisLab(string caseText);
         /// <summary>
         /// Pairs with AnalysisLab.
@@ -62,7 +60,7 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
         /// The sync and async forms both write into clashTipsList instead of returning a result.
         /// </summary>
         Task AnalysisSymMutexAsync(List<ClashTips> clashTipsList, AnalysisOutpatientDepartmentCaseResponse analysisResult);
-        (List<AnalysisTop>, string) AnalysisTop(string caseText);
+        (List<AnalysisTop> topList, string caseText) AnalysisTop(string caseText);
         /// <summary>
         /// The age stays a string here, while GetVitalSignsCrisis takes it already as a double.
         /// </summary>
@@ -104,12 +102,12 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
         List<ChkLabTipsRepeatModel> LabTipsRepeat(string caseText);
         string[] SerialNumberSeparate(string tempCaseText, string symbol);
         string SplitFrontNumber(string original);
-        (List<string>, string) TitleSplit(string caseText, List<string> titleNameList);
+        (List<string> titleList, string caseText) TitleSplit(string caseText, List<string> titleNameList);
         /// <summary>
         /// Returns the same tuple as TitleSplit.
         /// </summary>
-        Task<(List<string>, string)> TitleSplitAsync(string caseText, List<string> titleNameList);
-        (List<DruClashTips>, List<AnalysisWop>, List<AnalysisWop>) TreatmentPlanTips(string caseText,
+        Task<(List<string> titleList, string caseText)> TitleSplitAsync(string caseText, List<string> titleNameList);
+        (List<DruClashTips> druClashTipsList, List<AnalysisWop> wopSurgeryList, List<AnalysisWop> wopTreatment) TreatmentPlanTips(string caseText,
             List<SensitiveDrugs> sensitiveDrugs);
         /// <summary>
         /// Turns the age text into the double that the vital-sign methods take.

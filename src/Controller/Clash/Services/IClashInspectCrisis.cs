@@ -1,7 +1,6 @@
 using Zalvirio.Clash.Application.Controller.Clash.HelperModels;
 using Zalvirio.Clash.Core.BaseModels;
 using Zalvirio.Clash.Core.ClashModels;
-using Zalvirio.Clash.Core.CommonModels;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

@@ -1,8 +1,6 @@
 using Zalvirio.Clash.Application.Helper.CacheHelper;
-using Zalvirio.Clash.Core.Entity;
 using Furion;
 using Furion.DependencyInjection;
-using Furion.Logging;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Zalvirio.Clash.Application.Controller.Common.Services

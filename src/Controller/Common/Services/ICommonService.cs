@@ -1,5 +1,4 @@
 using Zalvirio.Clash.Application.Helper.CacheHelper;
-using Zalvirio.Clash.Core.RegisterModels;
 
 namespace Zalvirio.Clash.Application.Controller.Common.Services
 {

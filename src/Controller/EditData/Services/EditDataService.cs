@@ -1,6 +1,7 @@
 using Zalvirio.Clash.Application.Controller.EditData.HelperModels;
 using Zalvirio.Clash.Application.Controller.EditData.Response;
 using Zalvirio.Clash.Core.ClashModels;
+using Zalvirio.Clash.Core.Enum;
 using Furion.DependencyInjection;
 using Furion.FriendlyException;
 using Mapster;

@@ -2,8 +2,6 @@ using Zalvirio.Clash.Application.Controller.EditData.HelperModels;
 using Zalvirio.Clash.Application.Helper;
 using Zalvirio.Clash.Core.BaseModels;
 using Zalvirio.Clash.Core.ClashModels;
-using Zalvirio.Clash.Core.CommonModels;
-using Zalvirio.Clash.Core.RegisterModels;
 using System.Collections.Generic;
 
 namespace Zalvirio.Clash.Application.Controller.EditData.Services
@@ -52,7 +50,7 @@ namespace Zalvirio.Clash.Application.Controller.EditData.Services
         /// 冲突录入模块:查询冲突数据2
         /// </summary>
         /// <returns></returns>
-        (List<MasterSonHelper>, int) QueryClashDataSon(int queryType, int userId, int currentPage = 1, int pageSize = 10);
+        (List<MasterSonHelper> MasterSonList, int total) QueryClashDataSon(int queryType, int userId, int currentPage = 1, int pageSize = 10);
         #endregion
 
         #region == 检验单冲突 ===

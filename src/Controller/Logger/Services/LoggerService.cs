@@ -1,10 +1,8 @@
 using Zalvirio.Clash.Core.ClashModels;
-using Zalvirio.Clash.Application.Controller.Logger.Dto;
 using Microsoft.Extensions.Hosting;
 using Newtonsoft.Json;
 using Furion;
 using Furion.DependencyInjection;
-using Furion.Logging.Extensions;
 using SqlSugar;
 
 namespace Zalvirio.Clash.Application.Controller.Logger.Services;

@@ -1,3 +1,4 @@
+using System.ComponentModel.DataAnnotations;
 namespace Zalvirio.Clash.Application.Controller.Recom.Request
 {
     public class GetChktoIllRequest

@@ -1,6 +1,5 @@
 using Zalvirio.Clash.Application.Controller.Recom.HelperModels;
 using Zalvirio.Clash.Core.BaseModels;
-using Zalvirio.Clash.Core.RecomModels;
 using System.Collections.Generic;
 
 namespace Zalvirio.Clash.Application.Controller.Recom.Services

@@ -1,7 +1,5 @@
 using Zalvirio.Clash.Core.ClashModels;
 using Furion.DependencyInjection;
-using Furion.LinqBuilder;
-using MessageHelpers;
 using SqlSugar;
 using System;
 using System.Linq;

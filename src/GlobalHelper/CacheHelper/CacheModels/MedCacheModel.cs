@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using Microsoft.AspNetCore.Http;
-using Zalvirio.Clash.Core.Entity;
 using System.ComponentModel.DataAnnotations.Schema;
 
 namespace Zalvirio.Clash.Application.GlobalHelper.CacheHelper.CacheModels;

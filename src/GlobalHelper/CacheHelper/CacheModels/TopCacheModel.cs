@@ -1,4 +1,3 @@
-using Zalvirio.Clash.Core.Entity;
 using Microsoft.AspNetCore.Http;
 using System.ComponentModel.DataAnnotations;
 

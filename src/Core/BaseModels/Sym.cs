@@ -1,0 +1,27 @@
+using SqlSugar;
+
+namespace Zalvirio.Clash.Core.BaseModels;
+
+/// <summary>
+/// 症状
+/// </summary>
+public class Sym
+{
+    [SugarColumn(IsPrimaryKey = true, IsIdentity = true)]
+    public int Id { get; set; }
+
+    /// <summary>名称</summary>
+    public string CName { get; set; }
+
+    /// <summary>派生类型</summary>
+    public int DerivedType { get; set; }
+
+    /// <summary>性别(0 通用 1 男 2 女)</summary>
+    public int Gender { get; set; }
+
+    /// <summary>是否分类</summary>
+    public bool IsClassify { get; set; }
+
+    /// <summary>症状类型</summary>
+    public string SymType { get; set; }
+}

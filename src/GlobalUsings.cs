@@ -1,0 +1,3 @@
+global using Furion.DatabaseAccessor;
+global using Furion.DependencyInjection;
+global using SqlSugar;
