@@ -208,3 +208,29 @@ CREATE TABLE Table_Classification (
 );
 
 -- vocabulary
+
+-- issue 6: recommendations (symptoms 9501-9505, illnesses 9601-9604, labs 91xx, checks 92xx, drugs 93xx, operations 94xx)
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (9501, '胸骨后压榨样痛', 0, 0, 0, '疼痛');
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (9502, '大汗淋漓', 0, 0, 0, '全身');
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (9503, '左肩放射痛', 0, 0, 0, '疼痛');
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (9504, '撕裂样胸背痛', 0, 0, 0, '疼痛');
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (9505, '突发咯血', 0, 0, 0, '呼吸');
+INSERT INTO Ill (Id, CName, ICD, Gender, IsPregnancy, MinAge, MaxAge, TWType, IllType, IsClassify, Forbid) VALUES (9601, '急性心肌梗死', 'I21.9', 0, 0, 0, 150, 0, '内科疾病', 0, 0);
+INSERT INTO Ill (Id, CName, ICD, Gender, IsPregnancy, MinAge, MaxAge, TWType, IllType, IsClassify, Forbid) VALUES (9602, '不稳定型心绞痛', 'I20.0', 0, 0, 0, 150, 0, '内科疾病', 0, 0);
+INSERT INTO Ill (Id, CName, ICD, Gender, IsPregnancy, MinAge, MaxAge, TWType, IllType, IsClassify, Forbid) VALUES (9603, '主动脉夹层', 'I71.0', 0, 0, 0, 150, 0, '外科疾病', 0, 0);
+INSERT INTO Ill (Id, CName, ICD, Gender, IsPregnancy, MinAge, MaxAge, TWType, IllType, IsClassify, Forbid) VALUES (9604, '急性肺栓塞', 'I26.9', 0, 0, 0, 150, 0, '内科疾病', 0, 0);
+INSERT INTO Lab (Id, CName, IsClassify, Gender, IsPregnancy) VALUES (9101, '凝血酶原时间', 0, 0, 0);
+INSERT INTO Lab (Id, CName, IsClassify, Gender, IsPregnancy) VALUES (9102, '血人绒毛膜促性腺激素', 0, 2, 0);
+INSERT INTO Lab (Id, CName, IsClassify, Gender, IsPregnancy) VALUES (9103, '血小板聚集率', 0, 0, 0);
+INSERT INTO Chk (Id, CName, IsClassify, Gender, IsPregnancy) VALUES (9201, '十二导联心电图', 0, 0, 0);
+INSERT INTO Chk (Id, CName, IsClassify, Gender, IsPregnancy) VALUES (9202, '前列腺彩超', 0, 1, 0);
+INSERT INTO Dru (Id, CName, IsClassify, Gender, IsPregnancy) VALUES (9301, '华法林钠片', 0, 0, 0);
+INSERT INTO Dru (Id, CName, IsClassify, Gender, IsPregnancy) VALUES (9302, '硝酸甘油舌下片', 0, 0, 0);
+INSERT INTO Fmu (Id, CName, IsClassify, Gender, IsPregnancy) VALUES (9401, '经皮冠状动脉介入治疗', 0, 0, 0);
+INSERT INTO OptimalPathCure (TblPid, TblName, TblId, AuditType) VALUES (9601, 'dru', 9301, '通过');
+INSERT INTO OptimalPathCure (TblPid, TblName, TblId, AuditType) VALUES (9601, 'fmu', 9401, '通过');
+INSERT INTO OptimalPathCure (TblPid, TblName, TblId, AuditType) VALUES (9601, 'dru', 9302, '待审核');
+INSERT INTO OptimalPathCure (TblPid, TblName, TblId, AuditType) VALUES (9601, 'chk', 9201, '通过');
+INSERT INTO Table_Classification (Id, TableName, TableCName, ClassificationName) VALUES (9601, 'ill', '急性心肌梗死', '心内科');
+INSERT INTO Table_Classification (Id, TableName, TableCName, ClassificationName) VALUES (9603, 'ill', '主动脉夹层', '心外科');
+INSERT INTO Table_Classification (Id, TableName, TableCName, ClassificationName) VALUES (9604, 'ill', '急性肺栓塞', '呼吸内科');

@@ -161,3 +161,17 @@ INSERT INTO Info_User (Id, Name, Phone, PassWord, StudioId, ExpireTime, IsDelete
 INSERT INTO Info_User (Id, Name, Phone, PassWord, StudioId, ExpireTime, IsDelete) VALUES (2, '李医生', '13800000002', 'e10adc3949ba59abbe56e057f20f883e', 1, '2020-01-01 00:00:00', 0);
 
 -- vocabulary
+
+-- issue 6: recommendations (drug 9301 to labs and checks; symptoms 9501-9505 to illnesses 9601-9604)
+INSERT INTO Recom_RelatRecom (TblName, TblId, TblNameRelat, TblIdRelat, TblCNameRelat) VALUES ('dru', 9301, 'lab', 9101, '凝血酶原时间');
+INSERT INTO Recom_RelatRecom (TblName, TblId, TblNameRelat, TblIdRelat, TblCNameRelat) VALUES ('dru', 9301, 'lab', 9102, '血人绒毛膜促性腺激素');
+INSERT INTO Recom_RelatRecom (TblName, TblId, TblNameRelat, TblIdRelat, TblCNameRelat) VALUES ('dru', 9301, 'chk', 9201, '十二导联心电图');
+INSERT INTO Recom_RelatRecom (TblName, TblId, TblNameRelat, TblIdRelat, TblCNameRelat) VALUES ('dru', 9301, 'chk', 9202, '前列腺彩超');
+INSERT INTO Recom_RelatRecom (TblName, TblId, TblNameRelat, TblIdRelat, TblCNameRelat) VALUES ('sym', 9501, 'ill', 9601, '急性心肌梗死');
+INSERT INTO Recom_RelatRecom (TblName, TblId, TblNameRelat, TblIdRelat, TblCNameRelat) VALUES ('sym', 9502, 'ill', 9601, '急性心肌梗死');
+INSERT INTO Recom_RelatRecom (TblName, TblId, TblNameRelat, TblIdRelat, TblCNameRelat) VALUES ('sym', 9503, 'ill', 9601, '急性心肌梗死');
+INSERT INTO Recom_RelatRecom (TblName, TblId, TblNameRelat, TblIdRelat, TblCNameRelat) VALUES ('sym', 9501, 'ill', 9602, '不稳定型心绞痛');
+INSERT INTO Recom_RelatRecom (TblName, TblId, TblNameRelat, TblIdRelat, TblCNameRelat) VALUES ('sym', 9502, 'ill', 9602, '不稳定型心绞痛');
+INSERT INTO Recom_RelatRecom (TblName, TblId, TblNameRelat, TblIdRelat, TblCNameRelat) VALUES ('sym', 9501, 'ill', 9603, '主动脉夹层');
+INSERT INTO Recom_RelatRecom (TblName, TblId, TblNameRelat, TblIdRelat, TblCNameRelat) VALUES ('sym', 9504, 'ill', 9603, '主动脉夹层');
+INSERT INTO Recom_RelatRecom (TblName, TblId, TblNameRelat, TblIdRelat, TblCNameRelat) VALUES ('sym', 9505, 'ill', 9604, '急性肺栓塞');
