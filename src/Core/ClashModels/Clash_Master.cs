@@ -22,7 +22,8 @@ public class Clash_Master
     /// <summary>建议内容</summary>
     public string SuggestedContent { get; set; }
 
-    public DateTime CreateTime { get; set; }
+    /// <summary>The EditData helpers carry no times: a master built from one (add or update) is stamped now.</summary>
+    public DateTime CreateTime { get; set; } = DateTime.Now;
 
-    public DateTime ModifyTime { get; set; }
+    public DateTime ModifyTime { get; set; } = DateTime.Now;
 }
