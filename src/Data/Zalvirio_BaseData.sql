@@ -208,3 +208,42 @@ CREATE TABLE Table_Classification (
 );
 
 -- vocabulary
+-- issue 3: base vocabulary (symptoms, illnesses, labs, checks, drugs, operations, synonyms, negation words), ids < 9000; issue 4 reads it too
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (1, '发热', 0, 0, 0, '全身症状');
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (2, '咳嗽', 0, 0, 0, '呼吸系统');
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (3, '咳痰', 0, 0, 0, '呼吸系统');
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (4, '头痛', 0, 0, 0, '神经系统');
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (5, '胸痛', 0, 0, 0, '循环系统');
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (6, '腹痛', 0, 0, 0, '消化系统');
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (7, '腹泻', 0, 0, 0, '消化系统');
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (8, '阴道流血', 0, 2, 0, '生殖系统');
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (9, '乏力', 0, 0, 0, '全身症状');
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (22, '发绀', 0, 0, 0, '皮肤');
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (34, '红斑', 0, 0, 0, '皮肤');
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (172, '意识障碍', 0, 0, 0, '神经系统');
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (248, '高热', 0, 0, 0, '全身症状');
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (1364, '意识清醒', 0, 0, 0, '神经系统');
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (1503, '心动过速', 0, 0, 0, '循环系统');
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (6287, '第一心音亢进', 0, 0, 0, '循环系统');
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (2745, '呼吸困难', 0, 0, 0, '呼吸系统');
+INSERT INTO Sym (Id, CName, DerivedType, Gender, IsClassify, SymType) VALUES (5392, '呼吸急促', 0, 0, 0, '呼吸系统');
+INSERT INTO Synonyms (TblName, TblId, TblCName) VALUES ('sym', 1, '发热'), ('sym', 1, '发烧'), ('sym', 2, '咳嗽'), ('sym', 3, '咳痰'), ('sym', 3, '咳黄痰'),
+    ('sym', 4, '头痛'), ('sym', 4, '头疼'), ('sym', 5, '胸痛'), ('sym', 6, '腹痛'), ('sym', 7, '腹泻'), ('sym', 8, '阴道流血'), ('sym', 8, '阴道出血'),
+    ('sym', 9, '乏力'), ('sym', 22, '发绀'), ('sym', 34, '红斑'), ('sym', 172, '意识障碍'), ('sym', 172, '神志不清'), ('sym', 248, '高热'),
+    ('sym', 1364, '意识清醒'), ('sym', 1364, '神志清楚'), ('sym', 1503, '心动过速'), ('sym', 6287, '第一心音亢进'), ('sym', 2745, '呼吸困难'),
+    ('sym', 5392, '呼吸急促'), ('sym', 5392, '气促');
+INSERT INTO Ill (Id, CName, ICD, Gender, IsPregnancy, MinAge, MaxAge, TWType, IllType, IsClassify, Forbid) VALUES (1, '社区获得性肺炎', 'J18.9', 0, 0, 0, 72000, 0, '1', 0, 0);
+INSERT INTO Ill (Id, CName, ICD, Gender, IsPregnancy, MinAge, MaxAge, TWType, IllType, IsClassify, Forbid) VALUES (2, '急性上呼吸道感染', 'J06.9', 0, 0, 0, 72000, 0, '1', 0, 0);
+INSERT INTO Ill (Id, CName, ICD, Gender, IsPregnancy, MinAge, MaxAge, TWType, IllType, IsClassify, Forbid) VALUES (3, '高血压病', 'I10', 0, 0, 0, 72000, 0, '1', 0, 0);
+INSERT INTO Ill (Id, CName, ICD, Gender, IsPregnancy, MinAge, MaxAge, TWType, IllType, IsClassify, Forbid) VALUES (4, '高钾血症', 'E87.5', 0, 0, 0, 72000, 0, '1', 0, 0);
+INSERT INTO Ill (Id, CName, ICD, Gender, IsPregnancy, MinAge, MaxAge, TWType, IllType, IsClassify, Forbid) VALUES (5, '急性阑尾炎', 'K35.8', 0, 0, 0, 72000, 0, '1', 0, 0);
+INSERT INTO Ill (Id, CName, ICD, Gender, IsPregnancy, MinAge, MaxAge, TWType, IllType, IsClassify, Forbid) VALUES (6, '前列腺增生', 'N40', 1, 0, 0, 72000, 0, '1', 0, 0);
+INSERT INTO Synonyms (TblName, TblId, TblCName) VALUES ('ill', 1, '社区获得性肺炎'), ('ill', 1, '肺炎'), ('ill', 2, '急性上呼吸道感染'), ('ill', 2, '上呼吸道感染'),
+    ('ill', 2, '上感'), ('ill', 3, '高血压病'), ('ill', 3, '高血压'), ('ill', 4, '高钾血症'), ('ill', 5, '急性阑尾炎'), ('ill', 5, '阑尾炎'), ('ill', 6, '前列腺增生');
+INSERT INTO Lab (Id, CName, IsClassify, Gender, IsPregnancy) VALUES (1, '血钾', 0, 0, 0), (2, '血常规', 0, 0, 0), (3, 'C反应蛋白', 0, 0, 0), (4, '肌酐', 0, 0, 0);
+INSERT INTO Chk (Id, CName, IsClassify, Gender, IsPregnancy) VALUES (1, '胸部CT', 0, 0, 0), (2, '心电图', 0, 0, 0), (3, '腹部B超', 0, 0, 0);
+INSERT INTO Dru (Id, CName, IsClassify, Gender, IsPregnancy) VALUES (1, '左氧氟沙星', 0, 0, 0), (2, '布洛芬', 0, 0, 0), (3, '阿莫西林', 0, 0, 0), (4, '氯化钾', 0, 0, 0);
+INSERT INTO Synonyms (TblName, TblId, TblCName) VALUES ('dru', 1, '左氧氟沙星'), ('dru', 1, '可乐必妥'), ('dru', 2, '布洛芬'), ('dru', 2, '芬必得'), ('dru', 3, '阿莫西林'), ('dru', 4, '氯化钾');
+INSERT INTO Fmu (Id, CName, IsClassify, Gender, IsPregnancy) VALUES (1, '气管插管术', 0, 0, 0), (2, '阑尾切除术', 0, 0, 0), (3, '清创缝合术', 0, 0, 0);
+INSERT INTO Synonyms (TblName, TblId, TblCName) VALUES ('fmu', 1, '气管插管术'), ('fmu', 1, '气管插管'), ('fmu', 2, '阑尾切除术'), ('fmu', 2, '阑尾切除'), ('fmu', 3, '清创缝合术'), ('fmu', 3, '清创缝合');
+INSERT INTO Dis_Fdb (FDName) VALUES ('无'), ('否认'), ('未'), ('不伴'), ('没有');

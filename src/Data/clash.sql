@@ -161,3 +161,27 @@ INSERT INTO Info_User (Id, Name, Phone, PassWord, StudioId, ExpireTime, IsDelete
 INSERT INTO Info_User (Id, Name, Phone, PassWord, StudioId, ExpireTime, IsDelete) VALUES (2, '李医生', '13800000002', 'e10adc3949ba59abbe56e057f20f883e', 1, '2020-01-01 00:00:00', 0);
 
 -- vocabulary
+-- issue 3: conflict rules (sex, age and drug, symptom and illness, lab and check, child diarrhoea count, one draft) and critical values, ids < 9000
+INSERT INTO Clash_Master (Id, ClashCount, ShowType, MarkContent, SuggestedContent, CreateTime, ModifyTime) VALUES
+    (1, 2, 2, '性别与症状', '男性患者记录了女性特有症状(阴道流血)，请核实性别或症状', '2024-01-01 00:00:00', '2024-01-01 00:00:00'),
+    (2, 2, 2, '年龄与药品', '18岁以下患者禁用左氧氟沙星(喹诺酮类)，请更换抗菌药物', '2024-01-01 00:00:00', '2024-01-01 00:00:00'),
+    (3, 2, 1, '症状与疾病', '肺炎伴发热，建议完善血常规、C反应蛋白及病原学检查', '2024-01-01 00:00:00', '2024-01-01 00:00:00'),
+    (4, 2, 1, '检验与检查', '血钾异常可致心律失常，请结合心电图判读', '2024-01-01 00:00:00', '2024-01-01 00:00:00'),
+    (5, 2, 2, '年龄与症状次数', '3岁以下患儿腹泻每日6次以上，警惕脱水，注意补液', '2024-01-01 00:00:00', '2024-01-01 00:00:00'),
+    (6, 3, 1, '草稿: 子项未录全，不生效', '腹泻伴发热，注意补液', '2024-01-01 00:00:00', '2024-01-01 00:00:00');
+INSERT INTO Clash_Son (Id, MasterId, Type, TblName, TblCName, TblId, MinValue, MaxValue, UnitValue) VALUES
+    (1, 1, 1, '', '男', '', '', '', ''),
+    (2, 1, 3, 'sym', '阴道流血', '8', '', '', ''),
+    (3, 2, 2, '', '年龄', '', '', '17', '岁'),
+    (4, 2, 5, 'dru', '左氧氟沙星', '1', '', '', ''),
+    (5, 3, 3, 'sym', '发热', '1', '', '', ''),
+    (6, 3, 4, 'ill', '社区获得性肺炎', '1', '', '', ''),
+    (7, 4, 6, 'lab', '血钾', '1', '', '', ''),
+    (8, 4, 7, 'chk', '心电图', '2', '', '', ''),
+    (9, 5, 2, '', '年龄', '', '', '3', '岁'),
+    (10, 5, 3, 'sym', '腹泻', '', '6', '', '次'),
+    (11, 6, 3, 'sym', '腹泻', '7', '', '', ''),
+    (12, 6, 3, 'sym', '发热', '1', '', '', '');
+INSERT INTO Clash_Inspect ("AutoIncrement", Id, Name, AnalysisEntry, CrisisMin, CrisisMax, CrisisTips, Unit, Additional, AdditionalValue, Sex, Age) VALUES
+    (1, 1, '血钾', '血钾', 2.5, 6.5, '血钾危急值：警惕心律失常及心脏骤停，立即复查并处理', 'MMOL/L', '', '', '', ''),
+    (2, 2, '白细胞计数', 'WBC/血常规', 1.0, 30, '白细胞计数危急值：警惕重症感染或血液系统疾病', '10^9/L', '', '', '', '');
