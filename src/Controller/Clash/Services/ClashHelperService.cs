@@ -681,7 +681,9 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
         else if (caseText.Replace("<br/>", "").Length - 3 > 20)
         {
             caseText = caseText.Replace("，", "").Replace(",", "").Replace("。", "");
-            if (caseText.Contains("<br/>") && caseText.Length - 8 > 20)
+            // CaseTextReplace has already turned "<br/>" into "＜BR/＞", so the count no longer
+            // asks for a "<br/>"; it leaves out punctuation and "主诉:".
+            if (caseText.Replace("<br/>", "").Length - 3 > 20)
             {
                 list.Add("主诉字数限制<=20");
             }
@@ -1639,8 +1641,8 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
     public List<ClashTips> JudgmentClash(string age, string sex, List<string> caseTitleList, AnalysisOutpatientDepartmentCaseResponse analysisResult, List<AnalysisLab> labList, List<AnalysisChk> chkList, List<AnalysisDru> druList)
     {
         List<ClashTips> clashTips = new List<ClashTips>();
-        var clash_MasterList = _cacheHelper.GetValue<List<Clash_Master>>(_cacheHelper.CacheClash_Master);
-        var clash_SonList = _cacheHelper.GetValue<List<Clash_Son>>(_cacheHelper.CacheClash_Son);
+        var clash_MasterList = _cacheHelper.GetValue<List<Clash_Master>>(_cacheHelper.CacheClash_Master).ToList();
+        var clash_SonList = _cacheHelper.GetValue<List<Clash_Son>>(_cacheHelper.CacheClash_Son).ToList();
         string tempStr = age;
         // The age must hold at least one digit, or int.Parse throws. Callers need a parsed age,
         // and "3岁2月" reads as 32 because all digits are joined.
@@ -1686,8 +1688,8 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
         //计算性别
         tempMasterId.AddRange(clash_SonList.Where(e => e.Type == 1 && e.TblCName != sex).Select(e => e.MasterId).ToList().Select(e => e));
         tempMasterId = tempMasterId.DistinctBy(e => e).ToList();
-        // After this, only groups where no item ruled the case out are left. RemoveAll changes the
-        // lists that the cache call returned.
+        // After this, only groups where no item ruled the case out are left. RemoveAll works on
+        // copies of the cached lists, so the next record still sees every rule.
         clash_MasterList.RemoveAll(e => tempMasterId.Contains(e.Id));
         clash_SonList.RemoveAll(e => tempMasterId.Contains(e.MasterId));
 
