@@ -129,10 +129,14 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
             foreach (var item in caseText.Split(new char[] { ',', '，', '。', '?', '、', ';', '；', '？' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 tempStr = item;
+                // Each key starts again from the whole segment, less the keys already read, so
+                // "T:39.5℃ P:125次/分 R:28次/分" gives all three readings.
+                var segment = item;
                 if (!tempStr.Equals("") || tempStr != null)
                 {
                     foreach (var keyValue in dic)
                     {
+                        tempStr = segment;
                         int flag = 0;
                         // When flag is 1, only the last unit from this list that occurs in the
                         // segment is used; its position bounds the substring cut below.
@@ -154,26 +158,24 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
                             {
                                 int valuesLength = 0;
                                 int valuesIndex = -1;
+                                index = tempStr.IndexOf(keyValue.Key);
                                 foreach (var value in tempValues)
                                 {
-                                    valuesIndex = tempStr.IndexOf(value);
+                                    valuesIndex = tempStr.IndexOf(value, index);
                                     valuesLength = value.Length;
                                 }
-                                // index is still 0 here, so this skips the key only when no unit
-                                // was found (valuesIndex stays -1); a key name matched without any
-                                // unit is not parsed.
+                                // The unit is searched from the key on, so this skips the key when
+                                // no unit follows it (valuesIndex stays -1); a key name matched
+                                // without any unit is not parsed.
                                 if (index > valuesIndex)
                                 {
                                     continue;
                                 }
-                                // The segment is cut to end just after the unit, then the key is
-                                // searched again inside the cut text. Example: "BP120/80mmHg" with
-                                // unit "mmHg" keeps the whole segment, and index becomes 0 for
-                                // "BP".
+                                // The segment is cut from the key to just after the unit, then the
+                                // key is searched again inside the cut text, so index becomes 0.
+                                // Example: "BP120/80mmHg" with unit "mmHg" keeps the whole segment.
                                 tempStr = tempStr.Substring(index, (valuesIndex + valuesLength) - index); //截取相应单位的位置
                                 childLength = keyValue.Key.Length;
-                                // If the key occurs only after the unit, IndexOf returns -1 and
-                                // the offsets below start one character early.
                                 index = tempStr.IndexOf(keyValue.Key); //截取标题的位置
                             }
                             else if (flag == 2)
@@ -305,10 +307,13 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
                                     //过滤异常横线Title有多种写法，大模型只返回一种
                                     if (flag == 1)
                                     {
-                                        // This removes the English key from the working segment.
-                                        // OriginalText keeps the copy taken just before, so the
-                                        // reported text still includes the key.
+                                        // This removes the English key from the working segment
+                                        // and from the rest of the segment, so a shorter key (P in
+                                        // BP) does not read it again. OriginalText keeps the copy
+                                        // taken just before, so the reported text still includes
+                                        // the key.
                                         tempStr = tempStr.Replace(keyValue.Key, "");
+                                        segment = segment.Replace(keyValue.Key, "");
                                     }
 
                                     string key;
