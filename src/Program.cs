@@ -32,7 +32,8 @@ foreach (var config in connectionConfigs)
     }
 }
 
-builder.Services.AddControllers().AddDynamicApiControllers();
+// WarningTipsModel.TotalScore 是公共字段, 应答须带上它
+builder.Services.AddControllers().AddJsonOptions(e => e.JsonSerializerOptions.IncludeFields = true).AddDynamicApiControllers();
 foreach (var type in typeof(Program).Assembly.GetTypes().Where(e => e.IsClass && !e.IsAbstract && typeof(ITransient).IsAssignableFrom(e)))
 {
     foreach (var service in type.GetInterfaces().Where(e => e != typeof(ITransient) && e != typeof(IPrivateDependency)))
