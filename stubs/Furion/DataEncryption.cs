@@ -14,7 +14,7 @@ namespace Furion.DataEncryption
     {
         private static readonly string[] RegisteredClaims = ["exp", "nbf", "iat", "iss", "aud"];
 
-        private static IConfigurationSection Settings => App.RootServices.GetRequiredService<IConfiguration>().GetSection("JWTSettings");
+        private static IConfiguration Configuration => App.RootServices.GetRequiredService<IConfiguration>();
 
         public static TokenValidationParameters GetValidationParameters(IConfiguration configuration)
         {
@@ -28,19 +28,18 @@ namespace Furion.DataEncryption
             };
         }
 
-        public static string Encrypt(IDictionary<string, object> payload) => Encrypt(payload, Settings.GetValue("ExpiredTime", 20));
+        public static string Encrypt(IDictionary<string, object> payload) => Encrypt(payload, Configuration.GetSection("JWTSettings").GetValue("ExpiredTime", 20));
 
         public static string Encrypt(IDictionary<string, object> payload, int expiredMinutes)
         {
-            var settings = Settings;
+            var parameters = GetValidationParameters(Configuration);
             var descriptor = new SecurityTokenDescriptor
             {
                 Claims = payload,
-                Issuer = settings["ValidIssuer"],
-                Audience = settings["ValidAudience"],
+                Issuer = parameters.ValidIssuer,
+                Audience = parameters.ValidAudience,
                 Expires = DateTime.UtcNow.AddMinutes(expiredMinutes),
-                SigningCredentials = new SigningCredentials(
-                    new SymmetricSecurityKey(Encoding.UTF8.GetBytes(settings["IssuerSigningKey"])), SecurityAlgorithms.HmacSha256)
+                SigningCredentials = new SigningCredentials(parameters.IssuerSigningKey, SecurityAlgorithms.HmacSha256)
             };
             return new JwtSecurityTokenHandler().CreateEncodedJwt(descriptor);
         }
@@ -58,7 +57,7 @@ namespace Furion.DataEncryption
             try
             {
                 var principal = new JwtSecurityTokenHandler()
-                    .ValidateToken(token, GetValidationParameters(App.RootServices.GetRequiredService<IConfiguration>()), out _);
+                    .ValidateToken(token, GetValidationParameters(Configuration), out _);
                 return (true, principal);
             }
             catch (Exception)

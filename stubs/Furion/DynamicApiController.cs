@@ -1,4 +1,5 @@
 // Stand-in for Furion's dynamic API controllers (Furion is not served by NuGet here).
+using System.ComponentModel;
 using System.Reflection;
 using Furion.FriendlyException;
 using Microsoft.AspNetCore.Mvc;
@@ -71,17 +72,14 @@ namespace Furion.DynamicApiController
                     }
                     foreach (var parameter in action.Parameters)
                     {
+                        // complex as MVC counts it: no converter from string
                         if (parameter.BindingInfo?.BindingSource == null
-                            && !BindingSourceIsSimple(parameter.ParameterType))
+                            && !TypeDescriptor.GetConverter(parameter.ParameterType).CanConvertFrom(typeof(string)))
                             (parameter.BindingInfo ??= new BindingInfo()).BindingSource = BindingSource.Body;
                     }
                 }
             }
         }
-
-        private static bool BindingSourceIsSimple(Type type) =>
-            type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime)
-            || type == typeof(Guid) || (Nullable.GetUnderlyingType(type) is { } inner && BindingSourceIsSimple(inner));
     }
 
     /// <summary>An invalid model is answered 400 with its messages, and the action does not run.</summary>
