@@ -36,17 +36,18 @@ public class EditDataTests(ClashFactory factory) : IClassFixture<ClashFactory>
     static async Task<List<JsonNode>> Inspects(ClashFactory f, int queryType, int userId, int currentPage = 1, int pageSize = 1000) =>
         [.. (await Ok(f, "QueryInspect", new { queryType, userId, currentPage, pageSize }))["inspectList"].AsArray()];
 
-    internal static long Scalar(ClashFactory f, string sql)
+    internal static long Scalar(ClashFactory f, string sql, long id = 0)
     {
         using var connection = new SqliteConnection("Data Source=" + f.DatabaseFile("clash"));
         connection.Open();
         using var command = connection.CreateCommand();
         command.CommandText = sql;
+        command.Parameters.AddWithValue("@id", id);
         return Convert.ToInt64(command.ExecuteScalar() ?? 0L);
     }
 
     static long RowsOf(ClashFactory f, int masterId) => Scalar(f,
-        $"SELECT (SELECT COUNT(*) FROM Clash_Master WHERE Id = {masterId}) + (SELECT COUNT(*) FROM Clash_Son WHERE MasterId = {masterId}) + (SELECT COUNT(*) FROM Clash_MasterUser WHERE MasterId = {masterId})");
+        "SELECT (SELECT COUNT(*) FROM Clash_Master WHERE Id = @id) + (SELECT COUNT(*) FROM Clash_Son WHERE MasterId = @id) + (SELECT COUNT(*) FROM Clash_MasterUser WHERE MasterId = @id)", masterId);
 
     [Fact]
     public async Task ClashRuleAddQueryUpdateDelete()
@@ -64,7 +65,7 @@ public class EditDataTests(ClashFactory factory) : IClassFixture<ClashFactory>
         rule = Assert.Single(await Rules(factory, 1, 101));
         Assert.Equal("cycle-b", (string)rule["suggestedContent"]);
         Assert.Equal(["头痛"], Sons(rule));
-        Assert.Equal(1, Scalar(factory, $"SELECT COUNT(*) FROM Clash_Son WHERE MasterId = {id}"));
+        Assert.Equal(1, Scalar(factory, "SELECT COUNT(*) FROM Clash_Son WHERE MasterId = @id", id));
 
         Assert.Equal("删除成功！", (string)(await Ok(factory, "DelClashData", new { masterIdList = new[] { id } }))["responseInfo"]);
         Assert.Empty(await Rules(factory, 1, 101));
@@ -92,7 +93,7 @@ public class EditDataTests(ClashFactory factory) : IClassFixture<ClashFactory>
 
         await Ok(factory, "DelClashInspect", new { inspectIdList = new[] { key } });
         Assert.Empty(await Inspects(factory, 1, 201));
-        Assert.Equal(0, Scalar(factory, $"SELECT (SELECT COUNT(*) FROM Clash_Inspect WHERE \"AutoIncrement\" = {key}) + (SELECT COUNT(*) FROM Clash_InspectUser WHERE InspectId = {key})"));
+        Assert.Equal(0, Scalar(factory, "SELECT (SELECT COUNT(*) FROM Clash_Inspect WHERE \"AutoIncrement\" = @id) + (SELECT COUNT(*) FROM Clash_InspectUser WHERE InspectId = @id)", key));
     }
 
     [Fact]
