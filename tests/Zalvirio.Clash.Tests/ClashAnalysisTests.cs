@@ -1,4 +1,6 @@
 using System.Text.Json.Nodes;
+using Microsoft.Extensions.DependencyInjection;
+using Zalvirio.Clash.Application.Controller.Common.Services;
 
 namespace Zalvirio.Clash.Tests;
 
@@ -75,6 +77,31 @@ public class ClashAnalysisTests(ClashFactory factory) : IClassFixture<ClashFacto
         var tips = Tips(await Analyse(age, 1, caseText));
         Assert.All(present, e => Assert.Contains(e, tips));
         Assert.All(absent, e => Assert.DoesNotContain(e, tips));
+    }
+
+    [Fact]
+    public async Task AgeLimitInDaysHoldsOnlyInsideIt()
+    {
+        // a rule of its own: added, then cached again the way the start caches it
+        using var f = new ClashFactory();
+        var sons = new object[]
+        {
+            new { type = 2, tblName = "", tblCName = "年龄", tblId = "", minValue = "", maxValue = "28", unitValue = "天" },
+            new { type = 3, tblName = "sym", tblCName = "发热", tblId = "1" },
+        };
+        await f.PostAsync("/api/clash/editData/AddClashData",
+            new { userId = 5, masterSonList = new[] { new { clashCount = 2, showType = 2, suggestedContent = "新生儿发热", sonList = sons } } });
+        using (var scope = f.Services.CreateScope())
+        {
+            scope.ServiceProvider.GetRequiredService<ICommonService>().SetGlobalCache();
+        }
+
+        foreach (var (age, fires) in new[] { ("20天", true), ("30天", false) })
+        {
+            var (_, body) = await f.PostAsync("/api/clash/clash/AnalysisCaseClash",
+                new { name = "婴", patientAge = age, gender = 1, caseText = "主诉:发热1天。\n现病史:患儿1天前出现发热。", vitalSignsValueModel = new { } });
+            Assert.Equal(fires, Tips(body).Contains("新生儿发热"));
+        }
     }
 
     [Fact]

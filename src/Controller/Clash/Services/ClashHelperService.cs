@@ -2428,9 +2428,13 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
     /// <returns></returns>
     public int AgeUnitConverDay(int value, string unit)
     {
-        // Fixed lengths are used: 365 days a year, 31 a month and 7 a week. Any other unit, 天
-        // included, gives -1.
-        if (unit == "岁")
+        // Fixed lengths are used: 365 days a year, 31 a month and 7 a week; 天 is already days.
+        // Any other unit gives -1.
+        if (unit == "天")
+        {
+            return value;
+        }
+        else if (unit == "岁")
         {
             return value * 365;
         }
