@@ -82,26 +82,21 @@ public class ClashAnalysisTests(ClashFactory factory) : IClassFixture<ClashFacto
     [Fact]
     public async Task AgeLimitInDaysHoldsOnlyInsideIt()
     {
-        // a rule of its own: added, then cached again the way the start caches it
-        using var f = new ClashFactory();
+        // added, then cached again the way the start caches it; other tests use ages in 岁, past its limit
         var sons = new object[]
         {
             new { type = 2, tblName = "", tblCName = "年龄", tblId = "", minValue = "", maxValue = "28", unitValue = "天" },
             new { type = 3, tblName = "sym", tblCName = "发热", tblId = "1" },
         };
-        await f.PostAsync("/api/clash/editData/AddClashData",
+        await EditDataTests.Ok(factory, "AddClashData",
             new { userId = 5, masterSonList = new[] { new { clashCount = 2, showType = 2, suggestedContent = "新生儿发热", sonList = sons } } });
-        using (var scope = f.Services.CreateScope())
+        using (var scope = factory.Services.CreateScope())
         {
             scope.ServiceProvider.GetRequiredService<ICommonService>().SetGlobalCache();
         }
 
-        foreach (var (age, fires) in new[] { ("20天", true), ("30天", false) })
-        {
-            var (_, body) = await f.PostAsync("/api/clash/clash/AnalysisCaseClash",
-                new { name = "婴", patientAge = age, gender = 1, caseText = "主诉:发热1天。\n现病史:患儿1天前出现发热。", vitalSignsValueModel = new { } });
-            Assert.Equal(fires, Tips(body).Contains("新生儿发热"));
-        }
+        Assert.Contains("新生儿发热", Tips(await Analyse("20天", 1, "现病史:患儿1天前出现发热。")));
+        Assert.DoesNotContain("新生儿发热", Tips(await Analyse("30天", 1, "现病史:患儿1天前出现发热。")));
     }
 
     [Fact]
