@@ -25,12 +25,12 @@ public class RecomTests(ClashFactory factory) : IClassFixture<ClashFactory>
     }
 
     [Fact]
-    public async Task DrugGenderIsComparedLiterallyAndChecked()
+    public async Task DrugGenderKeepsGeneralItemsAndIsChecked()
     {
-        // items stored as 0 are not kept for a woman
+        // items stored as 0 (general) are kept for a woman too; the man's check 9202 is not
         var body = await Recom("GetDruToLabChk", new { id = 9301, gender = 2 });
-        Assert.Equal([9102], Ids(body["labList"]));
-        Assert.Empty(body["chkList"].AsArray());
+        Assert.Equal([9101, 9102], Ids(body["labList"]));
+        Assert.Equal([9201], Ids(body["chkList"]));
         var (status, _) = await factory.PostAsync("/api/clash/recom/GetDruToLabChk", new { id = 9301, gender = 3 });
         Assert.Equal(400, status);
     }

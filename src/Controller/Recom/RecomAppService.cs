@@ -52,10 +52,10 @@ namespace Zalvirio.Clash.Application.Controller.Recom
             // the cached lists, not joined in SQL.
             List<int> recomLab = _db.Queryable<Recom_RelatRecom>().Where(e => e.TblName == "dru" && e.TblId == info.Id && e.TblNameRelat == "lab").Select(e => e.TblIdRelat).ToList();
             List<int> recomChk = _db.Queryable<Recom_RelatRecom>().Where(e => e.TblName == "dru" && e.TblId == info.Id && e.TblNameRelat == "chk").Select(e => e.TblIdRelat).ToList();
-            // A cached item is kept only when its Gender equals the request Gender exactly. A
+            // A cached item is kept when its Gender equals the request Gender or is 0 (general). A
             // request with 0 returns only items stored as 0.
-            returnResult.LabList = _cacheHelper.GetValue<List<LabCacheDto>>(_cacheHelper.CacheLab).Where(e => recomLab.Contains(e.Id) && e.Gender == info.Gender).ToList();
-            returnResult.ChkList = _cacheHelper.GetValue<List<ChkCacheDto>>(_cacheHelper.CacheChk).Where(e => recomChk.Contains(e.Id) && e.Gender == info.Gender).ToList();
+            returnResult.LabList = _cacheHelper.GetValue<List<LabCacheDto>>(_cacheHelper.CacheLab).Where(e => recomLab.Contains(e.Id) && (e.Gender == info.Gender || e.Gender == 0)).ToList();
+            returnResult.ChkList = _cacheHelper.GetValue<List<ChkCacheDto>>(_cacheHelper.CacheChk).Where(e => recomChk.Contains(e.Id) && (e.Gender == info.Gender || e.Gender == 0)).ToList();
             // All the work above is synchronous. Task.FromResult only fits the result to the async
             // signature.
             return await Task.FromResult(returnResult);
