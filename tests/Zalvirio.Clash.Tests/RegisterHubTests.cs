@@ -118,6 +118,22 @@ public class OnlineHubTests
     }
 
     [Fact]
+    public async Task ClientWithoutTokenConnectsAndClosingRemovesItsRow()
+    {
+        await using var factory = new LoopbackClashFactory();
+        string t1 = factory.Token(1, "张医生", 1), t2 = factory.Token(2, "李医生", 1);
+        var (h1, e1) = await Connect(factory, t1);
+        var (h2, _) = await Connect(factory, null); // recorded only once it logs in
+        Assert.Equal([$"1 1 {h1.ConnectionId}"], Rows(factory));
+        await h2.InvokeAsync("UserLogin", t2);
+        await h2.DisposeAsync(); // closed without UserLogout
+
+        Assert.Equal(["caller ready", "count 2", "count 1"], await Next(e1, 3));
+        Assert.Equal([$"1 1 {h1.ConnectionId}"], Rows(factory));
+        await h1.DisposeAsync();
+    }
+
+    [Fact]
     public async Task InvalidOrEmptyTokenChangesNothing()
     {
         await using var factory = new LoopbackClashFactory();

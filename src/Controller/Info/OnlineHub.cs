@@ -31,18 +31,32 @@ public class OnlineHub : Hub
     //连接时执行操作
         public override Task OnConnectedAsync() 
         { 
+            //未带令牌连接时不记录, 待 UserLogin 记录
+            if (!int.TryParse(App.User?.FindFirstValue("UserId"), out int userId) || !int.TryParse(App.User?.FindFirstValue("StudioId"), out int studioId))
+            {
+                return base.OnConnectedAsync();
+            }
             _registerHelpService.AddOnlineUser(new User_OnlineUser()
             {
                 Id = Guid.NewGuid(), ConnectionId = Context.ConnectionId,
-                StudioId = int.Parse(App.User?.FindFirstValue("StudioId")),//当前用户工作室
-                UserId = int.Parse(App.User?.FindFirstValue("UserId")),
+                StudioId = studioId,//当前用户工作室
+                UserId = userId,
                 CreateTime = DateTime.Now,ModifyTime = DateTime.Now,
-                CurdUser = int.Parse(App.User?.FindFirstValue("UserId")),
+                CurdUser = userId,
             });
             return base.OnConnectedAsync();
         }
 
-        public override Task OnDisconnectedAsync(Exception? exception) => base.OnDisconnectedAsync(exception);
+        //断开时移除本连接的在线记录
+        public override Task OnDisconnectedAsync(Exception? exception)
+        {
+            if (_db.Deleteable<User_OnlineUser>().Where(re => re.ConnectionId == Context.ConnectionId).ExecuteCommand() > 0)
+            {
+                int count = _db.Queryable<User_OnlineUser>().Count();
+                Clients.All.SendAsync("OnlineUserCount", count);
+            }
+            return base.OnDisconnectedAsync(exception);
+        }
         /// <summary>
         /// 用户登录
         /// </summary>
