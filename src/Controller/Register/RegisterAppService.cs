@@ -80,7 +80,7 @@ namespace Zalvirio.Clash.Application.Controller.Register
 
             User_OverdueToken type = new User_OverdueToken
             {
-                Id = new Guid(),
+                Id = Guid.NewGuid(),
                 ExpirationTime = DateTime.Now.AddDays(1),
                 Token = accessToken
             };

@@ -91,6 +91,7 @@ namespace Zalvirio.Clash.Application.Controller.Register.Services
             catch (Exception)
             {
                 _db.RollbackTran();
+                throw;
             }
         }
     }
