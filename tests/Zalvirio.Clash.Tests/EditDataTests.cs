@@ -110,15 +110,15 @@ public class EditDataTests(ClashFactory factory) : IClassFixture<ClashFactory>
         Assert.Equal((1, "own-302"), ((int)own["total"], (string)Assert.Single(own["masterSonList"].AsArray())["suggestedContent"]));
         Assert.Equal(all.Count, (int)(await Ok(factory, "QueryClashDataSon", new { queryType = 0, userId = 302 }))["total"]);
 
-        // QueryInspect's type 1 means: last changed by the user.
+        // QueryInspect's type 1 means: added by the user, whoever changed it last.
         await Ok(factory, "AddClashInspect", new { userId = 301, inspectList = new[] { new { id = 8, name = "钠-301" } } });
         await Ok(factory, "AddClashInspect", new { userId = 302, inspectList = new[] { new { id = 9, name = "钙-302" } } });
         var mine = Assert.Single(await Inspects(factory, 1, 301));
         Assert.Equal("钠-301", (string)mine["name"]);
         Assert.Contains(await Inspects(factory, 0, 301), i => (string)i["name"] == "钙-302");
         await Ok(factory, "UpdClashInspect", new { userId = 302, inspectList = new[] { new { autoIncrement = (int)mine["autoIncrement"], id = 8, name = "钠-301" } } });
-        Assert.Empty(await Inspects(factory, 1, 301));
-        Assert.Equal(["钠-301", "钙-302"], (await Inspects(factory, 1, 302)).Select(i => (string)i["name"]));
+        Assert.Equal("钠-301", (string)Assert.Single(await Inspects(factory, 1, 301))["name"]);
+        Assert.Equal("钙-302", (string)Assert.Single(await Inspects(factory, 1, 302))["name"]);
     }
 
     [Fact]
@@ -141,6 +141,10 @@ public class EditDataTests(ClashFactory factory) : IClassFixture<ClashFactory>
 
         var sons = await Ok(factory, "QueryClashDataSon", new { queryType = 1, userId = 401, currentPage = 2, pageSize = 1 });
         Assert.Equal((3, "p3-son"), ((int)sons["total"], (string)Assert.Single(sons["masterSonList"].AsArray())["tblCName"]));
+        // p1 was created before the others and changed last: its son still comes first
+        Scalar(factory, "UPDATE Clash_Master SET CreateTime = '2000-01-01 00:00:00' WHERE Id = @id", p1);
+        sons = await Ok(factory, "QueryClashDataSon", new { queryType = 1, userId = 401 });
+        Assert.Equal(["p1-son", "p3-son", "p2-son"], sons["masterSonList"].AsArray().Select(s => (string)s["tblCName"]));
 
         await Ok(factory, "AddClashInspect", new { userId = 402, inspectList = new[] { new { name = "i1" }, new { name = "i2" }, new { name = "i3" } } });
         Assert.Equal(["i3"], (await Inspects(factory, 1, 402, 2, 2)).Select(i => (string)i["name"]));

@@ -70,7 +70,7 @@ namespace Zalvirio.Clash.Application.Controller.EditData.Services
                 .Skip(pageSize * (currentPage - 1))
                 .Take(pageSize)
                 .OrderBy(e => e.ModifyTime, OrderByType.Desc)
-                .Select(e => new { e.Id, e.SuggestedContent, e.CreateTime })
+                .Select(e => new { e.Id, e.SuggestedContent, e.ModifyTime })
                 .ToList();
             var masterIds = masterSonHelpers.Select(e => e.Id).ToList();
  
@@ -85,7 +85,7 @@ namespace Zalvirio.Clash.Application.Controller.EditData.Services
                 if (masterSonHelper != null)
                 {
                     e.SuggestedContent = masterSonHelper.SuggestedContent;
-                    e.ModifyTime = masterSonHelper.CreateTime;
+                    e.ModifyTime = masterSonHelper.ModifyTime;
                 }
                 if (masterUserList1.FirstOrDefault(s => s.MasterId == e.MasterId) != null)
                 {
@@ -339,7 +339,7 @@ namespace Zalvirio.Clash.Application.Controller.EditData.Services
             var inspectUser = _clash.Queryable<Clash_InspectUser>();
             if (queryType == 1)
             {
-                inspectUser.Where(e => e.CurdUser == userId);
+                inspectUser.Where(e => e.UserId == userId);
             }
             var inspectIdList = inspectUser.Select(e => e.InspectId).ToList();
             return _clash.Queryable<Clash_Inspect>()
