@@ -126,6 +126,17 @@ public class ClashAnalysisTests(ClashFactory factory) : IClassFixture<ClashFacto
         Assert.Equal(tip == null ? [] : new[] { tip }, tips);
     }
 
+    [Theory]
+    // a row saved with null for the conditions it leaves out
+    [InlineData("""{"id":4,"analysisEntry":"血糖","crisisMin":2.8,"crisisMax":25,"unit":"MMOL/L","crisisTips":"血糖危急值","additional":null,"additionalValue":null,"age":null}""",
+        "现病史:查血糖1.8mmol/L。")]
+    public async Task CriticalValuesAddedThroughUpkeep(string inspect, string caseText)
+    {
+        var row = JsonNode.Parse(inspect);
+        await EditDataTests.Ok(factory, "AddClashInspect", new { userId = 6, inspectList = new[] { row } });
+        Assert.Contains((string)row["crisisTips"], Tips(await Analyse("45岁", 1, caseText)));
+    }
+
     [Fact]
     public async Task EachRecordInARowGetsItsOwnTips()
     {

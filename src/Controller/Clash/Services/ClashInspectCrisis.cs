@@ -145,7 +145,7 @@ public class ClashInspectCrisis : IClashInspectCrisis, ITransient, IPrivateDepen
                     // AdditionalValue is read as "min,max,terminator": some sentence containing
                     // Additional must carry a number between min and max, inclusive, that ends
                     // before the terminator. Other shapes skip this check.
-                    if (item.Additional.Length > 0 && item.AdditionalValue.Length > 0)
+                    if (item.Additional?.Length > 0 && item.AdditionalValue?.Length > 0)
                     {
                         string[] choice = item.AdditionalValue.Split(",", StringSplitOptions.RemoveEmptyEntries);
                         if (choice.Length == 3)
@@ -181,7 +181,7 @@ public class ClashInspectCrisis : IClashInspectCrisis, ITransient, IPrivateDepen
                     // Age rule is "min,max,unit", e.g. "0,14,岁" accepts "8岁" (digits 8, unit
                     // present) and rejects "20岁" or "8月".
                     var arrAge = new string[3];
-                    if (item.Age.Length > 0)
+                    if (item.Age?.Length > 0)
                     {
                         arrAge = item.Age.Split(',', StringSplitOptions.RemoveEmptyEntries);
                         if (arrAge.Length < 3)
