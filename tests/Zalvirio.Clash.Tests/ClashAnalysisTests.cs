@@ -120,6 +120,8 @@ public class ClashAnalysisTests(ClashFactory factory) : IClassFixture<ClashFacto
     // an A/B entry needs both names in the sentence
     [InlineData("现病史:血常规:WBC 0.8×10^9/L。", WbcTip)]
     [InlineData("现病史:WBC 0.8×10^9/L。", null)]
+    // two results with no comma between them
+    [InlineData("现病史:查血氯100mmol/L 血钾7.0mmol/L。", PotassiumTip)]
     public async Task CriticalValuesByEntryForm(string caseText, string tip)
     {
         var tips = Tips(await Analyse("45岁", 1, caseText));

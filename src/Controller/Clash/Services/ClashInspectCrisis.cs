@@ -263,7 +263,7 @@ public class ClashInspectCrisis : IClashInspectCrisis, ITransient, IPrivateDepen
                     var unitIndex = -1;
                     if (!string.IsNullOrEmpty(item.Unit))
                     {
-                        unitIndex = result.IndexOf(item.Unit);
+                        unitIndex = result.IndexOf(item.Unit, Math.Max(analysisIndex, 0));
                     }
 
                     // Cuts the span from entry name to unit so the same measurement cannot trigger
