@@ -132,6 +132,9 @@ public class ClashAnalysisTests(ClashFactory factory) : IClassFixture<ClashFacto
     // a row saved with null for the conditions it leaves out
     [InlineData("""{"id":4,"analysisEntry":"血糖","crisisMin":2.8,"crisisMax":25,"unit":"MMOL/L","crisisTips":"血糖危急值","additional":null,"additionalValue":null,"age":null}""",
         "现病史:查血糖1.8mmol/L。")]
+    // an additional condition written as a range
+    [InlineData("""{"id":5,"analysisEntry":"血钠","crisisMin":120,"crisisMax":160,"unit":"MMOL/L","crisisTips":"血钠危急值","additional":"体温","additionalValue":"37.3,42,℃"}""",
+        "现病史:发热3天,体温38.6-39.5℃,查血钠118mmol/L。")]
     public async Task CriticalValuesAddedThroughUpkeep(string inspect, string caseText)
     {
         var row = JsonNode.Parse(inspect);

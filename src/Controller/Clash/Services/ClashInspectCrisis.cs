@@ -142,9 +142,9 @@ public class ClashInspectCrisis : IClashInspectCrisis, ITransient, IPrivateDepen
                         continue;
                     }
 
-                    // AdditionalValue is read as "min,max,terminator": some sentence containing
-                    // Additional must carry a number between min and max, inclusive, that ends
-                    // before the terminator. Other shapes skip this check.
+                    // AdditionalValue is read as "min,max,terminator": in some sentence containing
+                    // Additional, the first number between Additional and the terminator must lie
+                    // between min and max, inclusive. Other shapes skip this check.
                     if (item.Additional?.Length > 0 && item.AdditionalValue?.Length > 0)
                     {
                         string[] choice = item.AdditionalValue.Split(",", StringSplitOptions.RemoveEmptyEntries);
@@ -156,8 +156,7 @@ public class ClashInspectCrisis : IClashInspectCrisis, ITransient, IPrivateDepen
                             {
                                 if (entry.Contains(choice[2]))
                                 {
-                                    var subVal = Regex.Replace(_commonHelper.SplitCentralSection(entry, item.Additional, choice[2]), "[^0-9.]+",
-                                        "");
+                                    var subVal = _helperService.SplitFrontNumber(_commonHelper.SplitCentralSection(entry, item.Additional, choice[2]));
                                     if (subVal.Length > 0 && Convert.ToDouble(choice[0]) <= Convert.ToDouble(subVal) &&
                                         Convert.ToDouble(choice[1]) >= Convert.ToDouble(subVal))
                                     {
