@@ -129,6 +129,9 @@ public class ClashAnalysisTests(ClashFactory factory) : IClassFixture<ClashFacto
     }
 
     [Theory]
+    // an A/B entry whose fragment name B follows the sentence name A
+    [InlineData("""{"id":3,"analysisEntry":"血常规/PLT","crisisMin":20,"crisisMax":1000,"unit":"10^9/L","crisisTips":"血小板危急值"}""",
+        "现病史:血常规:WBC 5.0×10^9/L,PLT 15×10^9/L。")]
     // a row saved with null for the conditions it leaves out
     [InlineData("""{"id":4,"analysisEntry":"血糖","crisisMin":2.8,"crisisMax":25,"unit":"MMOL/L","crisisTips":"血糖危急值","additional":null,"additionalValue":null,"age":null}""",
         "现病史:查血糖1.8mmol/L。")]

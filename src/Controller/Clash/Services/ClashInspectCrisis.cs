@@ -119,9 +119,6 @@ public class ClashInspectCrisis : IClashInspectCrisis, ITransient, IPrivateDepen
                             {
                                 resultChoice = analysisEntryArray[0];
                             }
-                            // Removing the second half stops the same name from matching a
-                            // following row in this fragment.
-                            result = result.Replace(analysisEntryArray[1], "");
                         }
                     }
                     else
@@ -233,6 +230,13 @@ public class ClashInspectCrisis : IClashInspectCrisis, ITransient, IPrivateDepen
 
                             resultValue = Regex.Replace(_commonHelper.SplitCentralSection(txtArray[i], resultChoice, "×10"), "[^0-9.]+", "");
                         }
+                    }
+
+                    // Once the number is read, removing the second half of an "A/B" entry stops the
+                    // same name from matching a following row in this fragment.
+                    if (item.AnalysisEntry.Split("/", StringSplitOptions.RemoveEmptyEntries) is { Length: 2 } pair)
+                    {
+                        result = result.Replace(pair[1], "");
                     }
 
                     //校正单位后没文本跳过
