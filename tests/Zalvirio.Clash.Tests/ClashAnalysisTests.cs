@@ -122,6 +122,8 @@ public class ClashAnalysisTests(ClashFactory factory) : IClassFixture<ClashFacto
     [InlineData("现病史:WBC 0.8×10^9/L。", null)]
     // two results with no comma between them
     [InlineData("现病史:查血氯100mmol/L 血钾7.0mmol/L。", PotassiumTip)]
+    // the multiplier written as * and the unit's ^ lost
+    [InlineData("现病史:血常规:WBC 0.8*109/L。", WbcTip)]
     public async Task CriticalValuesByEntryForm(string caseText, string tip)
     {
         var tips = Tips(await Analyse("45岁", 1, caseText));

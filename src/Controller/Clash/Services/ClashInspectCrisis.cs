@@ -228,7 +228,7 @@ public class ClashInspectCrisis : IClashInspectCrisis, ITransient, IPrivateDepen
                                 continue;
                             }
 
-                            resultValue = Regex.Replace(_commonHelper.SplitCentralSection(txtArray[i], resultChoice, "×10"), "[^0-9.]+", "");
+                            resultValue = Regex.Replace(_commonHelper.SplitCentralSection(result, resultChoice, "×10"), "[^0-9.]+", "");
                         }
                     }
 
