@@ -120,10 +120,31 @@ public class ClashAnalysisTests(ClashFactory factory) : IClassFixture<ClashFacto
     // an A/B entry needs both names in the sentence
     [InlineData("现病史:血常规:WBC 0.8×10^9/L。", WbcTip)]
     [InlineData("现病史:WBC 0.8×10^9/L。", null)]
+    // two results with no comma between them
+    [InlineData("现病史:查血氯100mmol/L 血钾7.0mmol/L。", PotassiumTip)]
+    // the multiplier written as * and the unit's ^ lost
+    [InlineData("现病史:血常规:WBC 0.8*109/L。", WbcTip)]
     public async Task CriticalValuesByEntryForm(string caseText, string tip)
     {
         var tips = Tips(await Analyse("45岁", 1, caseText));
         Assert.Equal(tip == null ? [] : new[] { tip }, tips);
+    }
+
+    [Theory]
+    // an A/B entry whose fragment name B follows the sentence name A
+    [InlineData("""{"id":3,"analysisEntry":"血常规/PLT","crisisMin":20,"crisisMax":1000,"unit":"10^9/L","crisisTips":"血小板危急值"}""",
+        "现病史:血常规:WBC 5.0×10^9/L,PLT 15×10^9/L。")]
+    // a row saved with null for the conditions it leaves out
+    [InlineData("""{"id":4,"analysisEntry":"血糖","crisisMin":2.8,"crisisMax":25,"unit":"MMOL/L","crisisTips":"血糖危急值","additional":null,"additionalValue":null,"age":null}""",
+        "现病史:查血糖1.8mmol/L。")]
+    // an additional condition written as a range
+    [InlineData("""{"id":5,"analysisEntry":"血钠","crisisMin":120,"crisisMax":160,"unit":"MMOL/L","crisisTips":"血钠危急值","additional":"体温","additionalValue":"37.3,42,℃"}""",
+        "现病史:发热3天,体温38.6-39.5℃,查血钠118mmol/L。")]
+    public async Task CriticalValuesAddedThroughUpkeep(string inspect, string caseText)
+    {
+        var row = JsonNode.Parse(inspect);
+        await EditDataTests.Ok(factory, "AddClashInspect", new { userId = 6, inspectList = new[] { row } });
+        Assert.Contains((string)row["crisisTips"], Tips(await Analyse("45岁", 1, caseText)));
     }
 
     [Fact]

@@ -119,9 +119,6 @@ public class ClashInspectCrisis : IClashInspectCrisis, ITransient, IPrivateDepen
                             {
                                 resultChoice = analysisEntryArray[0];
                             }
-                            // Removing the second half stops the same name from matching a
-                            // following row in this fragment.
-                            result = result.Replace(analysisEntryArray[1], "");
                         }
                     }
                     else
@@ -142,10 +139,10 @@ public class ClashInspectCrisis : IClashInspectCrisis, ITransient, IPrivateDepen
                         continue;
                     }
 
-                    // AdditionalValue is read as "min,max,terminator": some sentence containing
-                    // Additional must carry a number between min and max, inclusive, that ends
-                    // before the terminator. Other shapes skip this check.
-                    if (item.Additional.Length > 0 && item.AdditionalValue.Length > 0)
+                    // AdditionalValue is read as "min,max,terminator": in some sentence containing
+                    // Additional, the first number between Additional and the terminator must lie
+                    // between min and max, inclusive. Other shapes skip this check.
+                    if (item.Additional?.Length > 0 && item.AdditionalValue?.Length > 0)
                     {
                         string[] choice = item.AdditionalValue.Split(",", StringSplitOptions.RemoveEmptyEntries);
                         if (choice.Length == 3)
@@ -156,8 +153,7 @@ public class ClashInspectCrisis : IClashInspectCrisis, ITransient, IPrivateDepen
                             {
                                 if (entry.Contains(choice[2]))
                                 {
-                                    var subVal = Regex.Replace(_commonHelper.SplitCentralSection(entry, item.Additional, choice[2]), "[^0-9.]+",
-                                        "");
+                                    var subVal = _helperService.SplitFrontNumber(_commonHelper.SplitCentralSection(entry, item.Additional, choice[2]));
                                     if (subVal.Length > 0 && Convert.ToDouble(choice[0]) <= Convert.ToDouble(subVal) &&
                                         Convert.ToDouble(choice[1]) >= Convert.ToDouble(subVal))
                                     {
@@ -181,7 +177,7 @@ public class ClashInspectCrisis : IClashInspectCrisis, ITransient, IPrivateDepen
                     // Age rule is "min,max,unit", e.g. "0,14,岁" accepts "8岁" (digits 8, unit
                     // present) and rejects "20岁" or "8月".
                     var arrAge = new string[3];
-                    if (item.Age.Length > 0)
+                    if (item.Age?.Length > 0)
                     {
                         arrAge = item.Age.Split(',', StringSplitOptions.RemoveEmptyEntries);
                         if (arrAge.Length < 3)
@@ -232,8 +228,15 @@ public class ClashInspectCrisis : IClashInspectCrisis, ITransient, IPrivateDepen
                                 continue;
                             }
 
-                            resultValue = Regex.Replace(_commonHelper.SplitCentralSection(txtArray[i], resultChoice, "×10"), "[^0-9.]+", "");
+                            resultValue = Regex.Replace(_commonHelper.SplitCentralSection(result, resultChoice, "×10"), "[^0-9.]+", "");
                         }
+                    }
+
+                    // Once the number is read, removing the second half of an "A/B" entry stops the
+                    // same name from matching a following row in this fragment.
+                    if (item.AnalysisEntry.Split("/", StringSplitOptions.RemoveEmptyEntries) is { Length: 2 } pair)
+                    {
+                        result = result.Replace(pair[1], "");
                     }
 
                     //校正单位后没文本跳过
@@ -263,7 +266,7 @@ public class ClashInspectCrisis : IClashInspectCrisis, ITransient, IPrivateDepen
                     var unitIndex = -1;
                     if (!string.IsNullOrEmpty(item.Unit))
                     {
-                        unitIndex = result.IndexOf(item.Unit);
+                        unitIndex = result.IndexOf(item.Unit, Math.Max(analysisIndex, 0));
                     }
 
                     // Cuts the span from entry name to unit so the same measurement cannot trigger
