@@ -79,6 +79,14 @@ public class ClashAnalysisTests(ClashFactory factory) : IClassFixture<ClashFacto
         Assert.All(absent, e => Assert.DoesNotContain(e, tips));
     }
 
+    [Theory]
+    // normal rates for a one-year-old written in months
+    [InlineData("12月", "体格检查:P:110次/分 R:30次/分。", 0)]
+    public async Task EarlyWarningScoreByAge(string age, string caseText, int score)
+    {
+        Assert.Equal(score, (int)(await Analyse(age, 1, caseText))["warningTips"]["totalScore"]);
+    }
+
     [Fact]
     public async Task AgeLimitInDaysHoldsOnlyInsideIt()
     {

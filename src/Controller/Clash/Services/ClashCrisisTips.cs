@@ -781,35 +781,36 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
             var score = 0;
             var isScrious = false;
             // The heart-rate bands are also reused for breathing. heartValue is the lower and
-            // heartValue2 the upper normal bound, and both stay 0 for ages between bands.
+            // heartValue2 the upper normal bound; the bands run on from one another, so every
+            // child age has bounds.
             var heartValue = 0;
             var heartValue2 = 0;
             if (titleName.Equals("心率") || titleName.Equals("心律"))
             {
-                // Age is in years with a fraction, so 0.01 marks about 28 days. Ages from 0.12 to
-                // below 1, and the gaps between whole years such as 3.5, match no band and keep
-                // zero bounds.
+                // Age is in years with a fraction, so 0.01 marks about 28 days. Month ages of 12
+                // and more (0.12 to below 1) take the 1-3 year band, and an age between whole
+                // years such as 3.5 takes the band above it.
                 if (ageValue <= 0.01) //0-28天新生儿
                 {
                     heartValue = 120;
                     heartValue2 = 140;
                 }
-                else if (ageValue >= 0.02 && ageValue <= 0.11) // 1-3个月
+                else if (ageValue > 0.01 && ageValue <= 0.11) // 1-3个月
                 {
                     heartValue = 110;
                     heartValue2 = 130;
                 }
-                else if (ageValue >= 1 && ageValue <= 3) //1-3岁
+                else if (ageValue > 0.11 && ageValue <= 3) //1-3岁
                 {
                     heartValue = 100;
                     heartValue2 = 120;
                 }
-                else if (ageValue >= 4 && ageValue <= 7) //4-7岁
+                else if (ageValue > 3 && ageValue <= 7) //4-7岁
                 {
                     heartValue = 80;
                     heartValue2 = 100;
                 }
-                else if (ageValue >= 8 && ageValue <= 14) //8-14岁
+                else if (ageValue > 7 && ageValue <= 14) //8-14岁
                 {
                     heartValue = 70;
                     heartValue2 = 90;
@@ -831,7 +832,6 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
                 }
 
                 // Example: at 2 years the upper bound is 120, so 150 scores 3 and 140 scores 2.
-                // With zero bounds, any rate of 30 or more scores 3.
                 if (valueOne - heartValue2 >= 30)
                 {
                     score = 3;
@@ -854,22 +854,22 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
                     heartValue = 40;
                     heartValue2 = 45;
                 }
-                else if (ageValue >= 0.02 && ageValue <= 0.11) // 1-3个月
+                else if (ageValue > 0.01 && ageValue <= 0.11) // 1-3个月
                 {
                     heartValue = 30;
                     heartValue2 = 40;
                 }
-                else if (ageValue >= 1 && ageValue <= 3) //1-3岁
+                else if (ageValue > 0.11 && ageValue <= 3) //1-3岁
                 {
                     heartValue = 25;
                     heartValue2 = 30;
                 }
-                else if (ageValue >= 4 && ageValue <= 7) //4-7岁
+                else if (ageValue > 3 && ageValue <= 7) //4-7岁
                 {
                     heartValue = 20;
                     heartValue2 = 25;
                 }
-                else if (ageValue >= 8 && ageValue <= 14) //8-14岁
+                else if (ageValue > 7 && ageValue <= 14) //8-14岁
                 {
                     heartValue = 18;
                     heartValue2 = 20;
