@@ -80,8 +80,9 @@ public class ClashAnalysisTests(ClashFactory factory) : IClassFixture<ClashFacto
     }
 
     [Theory]
-    // normal rates for a one-year-old written in months
+    // normal rates for a one-year-old written in months, and for an infant of three weeks
     [InlineData("12月", "体格检查:P:110次/分 R:30次/分。", 0)]
+    [InlineData("3周", "体格检查:P:150次/分。", 0)]
     public async Task EarlyWarningScoreByAge(string age, string caseText, int score)
     {
         Assert.Equal(score, (int)(await Analyse(age, 1, caseText))["warningTips"]["totalScore"]);

@@ -66,14 +66,14 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
                     }
                 }
             }
-            else if (age.Contains("天"))
+            else if (age.Contains("天") || age.Contains("周"))
             {
-                // Any age in days counts as 0.01 years, whatever the number.
+                // Any age in days or weeks counts as 0.01 years, whatever the number.
                 return 0.01;
             }
         }
-        // Empty input, text with no digits, or a unit other than 岁/月/天 (for example 周) falls back
-        // to 18. An unknown age is therefore treated as an adult by the vital-sign thresholds.
+        // Empty input, text with no digits, or a unit other than 岁/月/周/天 falls back to 18. An
+        // unknown age is therefore treated as an adult by the vital-sign thresholds.
         return 18;
     }
 
