@@ -1577,7 +1577,7 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
             }
             tempStr = symItem;
         }
-        return (tempDruClashTips, tempDruClashTips2, tempAnalysisWopTreatmentPlanList);
+        return (tempDruClashTips, tempAnalysisWopTreatmentPlanList, tempDruClashTips2);
     }
 
     /// <summary>
