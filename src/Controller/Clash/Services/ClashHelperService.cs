@@ -1450,8 +1450,8 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
         List<ChkLabTipsRepeatModel> tempResult = new List<ChkLabTipsRepeatModel>();
         List<ChkLabRepeatModel> repeatList = new List<ChkLabRepeatModel>();
 
-        // Unlike ChkTipsRepeat, the whole text is treated as a single fragment. Each lab name is
-        // added once, so the same name cannot be seen twice within one call.
+        // Unlike ChkTipsRepeat, the whole text is treated as a single fragment. Each mention of a
+        // lab name in it is taken in turn, so a name written twice is a repeat.
         if (caseText.IndexOf("(") > -1 && caseText.IndexOf(")") > -1)
         {
             DateTime resultTime = default;
@@ -1466,7 +1466,7 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
             string templateStr = caseText.Replace("（", "(").Replace("）", ")");
             foreach (var tcitem in tempChkCacheDtos)
             {
-                if (templateStr.Contains(tcitem.Name))
+                while (templateStr.Contains(tcitem.Name))
                 {
                     var repeatListByDb = repeatList.Where(d => tcitem.Name == d.Name && d.DateRecord == resultTime.ToString()).Select(d => new ChkLabRepeatModel()
                     {
@@ -1502,7 +1502,7 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
                     tempModelRI.DateRecord = resultTime.ToString();
 
                     repeatList.Add(tempModelRI);
-                    templateStr = templateStr.Replace(tcitem.Name, "");
+                    templateStr = templateStr.Remove(templateStr.IndexOf(tcitem.Name, StringComparison.Ordinal), tcitem.Name.Length);
                 }
             }
         }
