@@ -117,11 +117,14 @@ public class ClashAnalysisTests(ClashFactory factory) : IClassFixture<ClashFacto
         Assert.Equal(["咳嗽", "高热", "阴道流血", "意识清醒", "红斑"], Names(body, "positiveSym"));
         Assert.Equal(["头痛", "胸痛", "咳嗽", "意识障碍"], Names(body, "negativeSym"));
         Assert.Empty(body["positiveIll"].AsArray());
-        // the vital-sign symptom pairs and the symptom both positive and negated
-        var pairs = body["clashTipsList"].AsArray().Where(e => (int)e["showType"] == 2)
-            .Select(e => string.Join("+", e["clashList"].AsArray().Select(c => (string)c["originalText"]))).ToList();
-        Assert.Equal(["高热1天+躯干见红斑", "神志清楚+无意识障碍", "咳嗽2天+无咳嗽"], pairs);
+        // the vital-sign symptom pairs and the symptom both positive and negated; 神志清楚 agrees with 无意识障碍
+        Assert.Equal(["高热1天+躯干见红斑", "咳嗽2天+无咳嗽"], Pairs(body));
+        // 神志不清 and 神志清楚 both written clash, once
+        Assert.Equal(["家属诉患者神志不清半天+神志清楚"], Pairs(await Analyse("60岁", 1, "现病史:家属诉患者神志不清半天。\n体格检查:神志清楚。")));
     }
+
+    private static List<string> Pairs(JsonNode body) => body["clashTipsList"].AsArray().Where(e => (int)e["showType"] == 2)
+        .Select(e => string.Join("+", e["clashList"].AsArray().Select(c => (string)c["originalText"]))).ToList();
 
     [Theory]
     [InlineData("现病史:查血钾2.1mmol/L。", PotassiumTip)]

@@ -1950,8 +1950,10 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
 
                 if (item.Id == 172)
                 {
-                    otherItem = analysisResult.NegativeSym.FirstOrDefault(e => e.Id == 1364);
-                    if (otherItem != null) //意识清醒
+                    // 意识障碍 and 意识清醒 both written clash; the pair is reported once, by
+                    // whichever of the two comes first.
+                    otherItem = analysisResult.PositiveSym.FirstOrDefault(e => e.Id == 1364);
+                    if (otherItem != null && !tempList.Exists(e => e.ClashList.Exists(c => c.Id == 1364))) //意识清醒
                     {
                         ClashTips tempClashTips = new ClashTips();
                         tempClashTips.ShowType = 2;
@@ -1976,8 +1978,8 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
             // below.
             if (item.Id == 1364)
             {
-                var otherItem = analysisResult.NegativeSym.FirstOrDefault(e => e.Id == 172);
-                if (otherItem != null) //意识障碍
+                var otherItem = analysisResult.PositiveSym.FirstOrDefault(e => e.Id == 172);
+                if (otherItem != null && !tempList.Exists(e => e.ClashList.Exists(c => c.Id == 172))) //意识障碍
                 {
                     ClashTips tempClashTips = new ClashTips();
                     tempClashTips.ShowType = 2;
