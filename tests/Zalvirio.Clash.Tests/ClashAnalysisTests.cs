@@ -83,6 +83,9 @@ public class ClashAnalysisTests(ClashFactory factory) : IClassFixture<ClashFacto
     // normal rates for a one-year-old written in months, and for an infant of three weeks
     [InlineData("12月", "体格检查:P:110次/分 R:30次/分。", 0)]
     [InlineData("3周", "体格检查:P:150次/分。", 0)]
+    // an adult temperature at the edge of the mild bands
+    [InlineData("45岁", "体格检查:T:38.5℃。", 1)]
+    [InlineData("45岁", "体格检查:T:35.1℃。", 1)]
     public async Task EarlyWarningScoreByAge(string age, string caseText, int score)
     {
         Assert.Equal(score, (int)(await Analyse(age, 1, caseText))["warningTips"]["totalScore"]);

@@ -477,7 +477,7 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
                 {
                     result = 2; //重症
                 }
-                else if ((valueOne > 35.1 && valueOne < 36) || (valueOne > 38.1 && valueOne < 38.5))
+                else if ((valueOne > 35 && valueOne < 36) || (valueOne > 38 && valueOne < 38.6))
                 {
                     result = 1; //轻症
                 }
