@@ -32,6 +32,11 @@ public class CaseFormatTests(ClashFactory factory) : IClassFixture<ClashFactory>
         body = await Check(WellFormed, "李四", "13月", "女");
         Assert.Equal(["李四", "13月", "女"], new[] { (string)body["name"], (string)body["age"], (string)body["sex"] });
         Assert.Equal(["年龄范围1-12月"], Tips(body));
+
+        // a heading written with a space is left as written and still read
+        body = await Check(WellFormed.Replace("主诉", "主 诉"));
+        Assert.StartsWith("基本信息:姓名:张三", (string)body["caseText"]);
+        Assert.Empty(Tips(body));
     }
 
     [Theory]

@@ -180,13 +180,14 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
             int titleStartIndex = 0;
             while (true)
             {
-                // The presence test ignores spaces, but the position comes from the raw text. An
-                // occurrence is handled only if it is not at the very end and is not already
-                // followed by ":".
+                // The presence test ignores spaces, but the position comes from the raw text, so a
+                // heading written with spaces (not found there) is left as written. An occurrence
+                // is handled only if it is not at the very end and is not already followed by ":".
                 if (tempStr.Replace("  ", "")
                         .Replace(" ", "")
                         .Replace("　　", "")
                         .Trim().Contains(titleName)
+                    && tempStr.IndexOf(titleName) > -1
                     && tempStr.IndexOf(titleName) + titleName.Length !=
                     tempStr.Length
                     && tempStr.Substring(tempStr.IndexOf(titleName) + titleName.Length, 1) !=
