@@ -686,8 +686,7 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
             var score = 0;
             var serious = 0;
             string tempStr = "";
-            // The highest heart-rate score is kept, but tempStr ends up as the last reading's
-            // text, not the worst one's.
+            // The highest heart-rate score is kept, with the text of the reading that gave it.
             foreach (var heartValue in vitalSignsCrisis["心率"])
             {
                 var (tempScore, isSerious) = GetVitalSignsCrisisChildrenScore("心率", heartValue.ValueOne, heartValue.AgeValue, caseText);
@@ -698,8 +697,8 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
                 if (score < tempScore)
                 {
                     score = tempScore;
+                    tempStr = heartValue.OriginalText;
                 }
-                tempStr = heartValue.OriginalText;
             }
             // Skin or capillary-refill wording can raise the score, never lower it. Each tier
             // applies only when the rate score is below that tier.
@@ -743,8 +742,8 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
                 if (score < tempScore)
                 {
                     score = tempScore;
+                    tempStr = breatheValue.OriginalText;
                 }
-                tempStr = breatheValue.OriginalText;
             }
             // Oxygen-therapy wording can likewise only raise the respiratory score, and only 3
             // marks it critical.
