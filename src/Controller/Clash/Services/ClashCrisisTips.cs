@@ -713,10 +713,10 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
                 score = 2;
                 tempStr = (caseText.Contains("肤色灰白") ? "肤色灰白" : caseText.Contains("皮肤灰白") ? "皮肤灰白" : (caseText.Contains("皮肤苍灰") ? "皮肤苍灰" : (caseText.Contains("CRT4-5S") ? "CRT4-5S" : "毛细血管充盈时间4-5S")));
             }
-            else if (score == 0 && (caseText.Contains("肤色苍白") || caseText.Contains("皮肤苍白") || caseText.Contains("皮肤发白") || caseText.Contains("CRT3—4S") || caseText.Contains("毛细血管充盈时间3-4S")))
+            else if (score == 0 && (caseText.Contains("肤色苍白") || caseText.Contains("皮肤苍白") || caseText.Contains("皮肤发白") || caseText.Contains("CRT3—4S") || caseText.Contains("CRT3-4S") || caseText.Contains("毛细血管充盈时间3-4S")))
             {
                 score = 1;
-                tempStr = (caseText.Contains("肤色苍白") ? "肤色苍白" : caseText.Contains("皮肤苍白") ? "皮肤苍白" : (caseText.Contains("皮肤发白") ? "皮肤发白" : (caseText.Contains("CRT3—4S") ? "CRT3—4S" : "毛细血管充盈时间3-4S")));
+                tempStr = (caseText.Contains("肤色苍白") ? "肤色苍白" : caseText.Contains("皮肤苍白") ? "皮肤苍白" : (caseText.Contains("皮肤发白") ? "皮肤发白" : (caseText.Contains("CRT3—4S") ? "CRT3—4S" : caseText.Contains("CRT3-4S") ? "CRT3-4S" : "毛细血管充盈时间3-4S")));
             }
 
             return (score, serious, tempStr);
