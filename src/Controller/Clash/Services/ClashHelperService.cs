@@ -1125,7 +1125,7 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
         {
             tempStr = tempStr.Substring(tempStr.IndexOf("主诉"), tempStr.Length - tempStr.IndexOf("主诉"));
         }
-        string[] caseArray = caseText.Split(new char[] { '。', ',', '，', '！', '？', '?', ';', '；' },
+        string[] caseArray = tempStr.Split(new char[] { '。', ',', '，', '！', '？', '?', ';', '；' },
             StringSplitOptions.RemoveEmptyEntries);
         // Drugs are found through cached synonyms. The synonym's TblId is the drug Id.
         var idList = synCacheDtos.SelectMany(_ => caseArray, (fr, nn) => new { fr, nn })
@@ -1173,7 +1173,7 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
         {
             tempStr = tempStr.Substring(tempStr.IndexOf("主诉"), tempStr.Length - tempStr.IndexOf("主诉"));
         }
-        string[] caseArray = caseText.Split(new char[] { '。', ',', '，', '！', '？', '?', ';', '；' },
+        string[] caseArray = tempStr.Split(new char[] { '。', ',', '，', '！', '？', '?', ';', '；' },
             StringSplitOptions.RemoveEmptyEntries);
         var idList = synCacheDtos.SelectMany(_ => caseArray, (fr, nn) => new { fr, nn })
             .Where(a =>
@@ -1216,7 +1216,7 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
         {
             tempStr = tempStr.Substring(tempStr.IndexOf("主诉"), tempStr.Length - tempStr.IndexOf("主诉"));
         }
-        string[] caseArray = caseText.Split(new char[] { '。', ',', '，', '！', '？', '?', ';', '；' },
+        string[] caseArray = tempStr.Split(new char[] { '。', ',', '，', '！', '？', '?', ';', '；' },
             StringSplitOptions.RemoveEmptyEntries);
         var tempTopList = topCacheDtos.SelectMany(_ => caseArray, (fr, nn) => new { fr, nn })
             .Where(a => a.nn.Contains(a.fr.Name)).Select(a =>
