@@ -1574,6 +1574,7 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
                         OriginalText = symItem
                     });
                     tempDruClashTips.Add(tempDruClashTipsItem);
+                    tempStr = tempStr.Replace(item.Name, "");
                 }
             }
             tempStr = symItem;
