@@ -394,7 +394,7 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
                 var tempStr2 = tempStr[i].ToString();
                 if (!tempName.Equals(" ") && !tempName.Equals("") &&
                     (tempStr2.Equals("\u00A0")
-                     || tempStr2.Equals(" ") || tempStr2.Equals("\r\n") ||
+                     || tempStr2.Equals(" ") || tempStr2.Equals("\r") ||
                      tempStr2.Equals("\n") || tempStr2.Equals("\u3000") ||
                      tempStr2.Equals("\t") || tempStr2.Equals(",") ||
                      tempStr2.Equals("，") || tempStr2.Equals("。") ||
