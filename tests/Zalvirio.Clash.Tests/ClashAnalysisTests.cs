@@ -86,7 +86,9 @@ public class ClashAnalysisTests(ClashFactory factory) : IClassFixture<ClashFacto
     // an adult temperature at the edge of the mild bands
     [InlineData("45岁", "体格检查:T:38.5℃。", 1)]
     [InlineData("45岁", "体格检查:T:35.1℃。", 1)]
-    public async Task EarlyWarningScoreByAge(string age, string caseText, int score)
+    // a reading followed by a half-width full stop: T 39.5 (2) + pulse 125 (2)
+    [InlineData("45岁", "体格检查:体温39.5.脉搏125次/分。", 4)]
+    public async Task EarlyWarningScore(string age, string caseText, int score)
     {
         Assert.Equal(score, (int)(await Analyse(age, 1, caseText))["warningTips"]["totalScore"]);
     }

@@ -289,7 +289,9 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
                                 else
                                 {
                                     //目前含角标的只有SpO2Sub
-                                    var len1 = System.Text.RegularExpressions.Regex.Replace(temp, @"[^\d.\d]", "");
+                                    // The first number in the window is read, so a full stop
+                                    // written after it ("体温36.5.脉搏") is not taken in.
+                                    var len1 = _helperService.SplitFrontNumber(temp);
                                     // If the digits start later than the second character of the
                                     // window, other text sits between the title and the number, so
                                     // the match is skipped.
