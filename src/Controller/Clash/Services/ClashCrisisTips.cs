@@ -289,7 +289,9 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
                                 else
                                 {
                                     //目前含角标的只有SpO2Sub
-                                    var len1 = System.Text.RegularExpressions.Regex.Replace(temp, @"[^\d.\d]", "");
+                                    // The first number in the window is read, so a full stop
+                                    // written after it ("体温36.5.脉搏") is not taken in.
+                                    var len1 = _helperService.SplitFrontNumber(temp);
                                     // If the digits start later than the second character of the
                                     // window, other text sits between the title and the number, so
                                     // the match is skipped.
@@ -477,7 +479,7 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
                 {
                     result = 2; //重症
                 }
-                else if ((valueOne > 35.1 && valueOne < 36) || (valueOne > 38.1 && valueOne < 38.5))
+                else if ((valueOne > 35 && valueOne < 36) || (valueOne > 38 && valueOne < 38.6))
                 {
                     result = 1; //轻症
                 }
@@ -686,8 +688,7 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
             var score = 0;
             var serious = 0;
             string tempStr = "";
-            // The highest heart-rate score is kept, but tempStr ends up as the last reading's
-            // text, not the worst one's.
+            // The highest heart-rate score is kept, with the text of the reading that gave it.
             foreach (var heartValue in vitalSignsCrisis["心率"])
             {
                 var (tempScore, isSerious) = GetVitalSignsCrisisChildrenScore("心率", heartValue.ValueOne, heartValue.AgeValue, caseText);
@@ -698,8 +699,8 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
                 if (score < tempScore)
                 {
                     score = tempScore;
+                    tempStr = heartValue.OriginalText;
                 }
-                tempStr = heartValue.OriginalText;
             }
             // Skin or capillary-refill wording can raise the score, never lower it. Each tier
             // applies only when the rate score is below that tier.
@@ -714,10 +715,10 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
                 score = 2;
                 tempStr = (caseText.Contains("肤色灰白") ? "肤色灰白" : caseText.Contains("皮肤灰白") ? "皮肤灰白" : (caseText.Contains("皮肤苍灰") ? "皮肤苍灰" : (caseText.Contains("CRT4-5S") ? "CRT4-5S" : "毛细血管充盈时间4-5S")));
             }
-            else if (score == 0 && (caseText.Contains("肤色苍白") || caseText.Contains("皮肤苍白") || caseText.Contains("皮肤发白") || caseText.Contains("CRT3—4S") || caseText.Contains("毛细血管充盈时间3-4S")))
+            else if (score == 0 && (caseText.Contains("肤色苍白") || caseText.Contains("皮肤苍白") || caseText.Contains("皮肤发白") || caseText.Contains("CRT3—4S") || caseText.Contains("CRT3-4S") || caseText.Contains("毛细血管充盈时间3-4S")))
             {
                 score = 1;
-                tempStr = (caseText.Contains("肤色苍白") ? "肤色苍白" : caseText.Contains("皮肤苍白") ? "皮肤苍白" : (caseText.Contains("皮肤发白") ? "皮肤发白" : (caseText.Contains("CRT3—4S") ? "CRT3—4S" : "毛细血管充盈时间3-4S")));
+                tempStr = (caseText.Contains("肤色苍白") ? "肤色苍白" : caseText.Contains("皮肤苍白") ? "皮肤苍白" : (caseText.Contains("皮肤发白") ? "皮肤发白" : (caseText.Contains("CRT3—4S") ? "CRT3—4S" : caseText.Contains("CRT3-4S") ? "CRT3-4S" : "毛细血管充盈时间3-4S")));
             }
 
             return (score, serious, tempStr);
@@ -743,8 +744,8 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
                 if (score < tempScore)
                 {
                     score = tempScore;
+                    tempStr = breatheValue.OriginalText;
                 }
-                tempStr = breatheValue.OriginalText;
             }
             // Oxygen-therapy wording can likewise only raise the respiratory score, and only 3
             // marks it critical.
@@ -781,35 +782,36 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
             var score = 0;
             var isScrious = false;
             // The heart-rate bands are also reused for breathing. heartValue is the lower and
-            // heartValue2 the upper normal bound, and both stay 0 for ages between bands.
+            // heartValue2 the upper normal bound; the bands run on from one another, so every
+            // child age has bounds.
             var heartValue = 0;
             var heartValue2 = 0;
             if (titleName.Equals("心率") || titleName.Equals("心律"))
             {
-                // Age is in years with a fraction, so 0.01 marks about 28 days. Ages from 0.12 to
-                // below 1, and the gaps between whole years such as 3.5, match no band and keep
-                // zero bounds.
+                // Age is in years with a fraction, so 0.01 marks about 28 days. Month ages of 12
+                // and more (0.12 to below 1) take the 1-3 year band, and an age between whole
+                // years such as 3.5 takes the band above it.
                 if (ageValue <= 0.01) //0-28天新生儿
                 {
                     heartValue = 120;
                     heartValue2 = 140;
                 }
-                else if (ageValue >= 0.02 && ageValue <= 0.11) // 1-3个月
+                else if (ageValue > 0.01 && ageValue <= 0.11) // 1-3个月
                 {
                     heartValue = 110;
                     heartValue2 = 130;
                 }
-                else if (ageValue >= 1 && ageValue <= 3) //1-3岁
+                else if (ageValue > 0.11 && ageValue <= 3) //1-3岁
                 {
                     heartValue = 100;
                     heartValue2 = 120;
                 }
-                else if (ageValue >= 4 && ageValue <= 7) //4-7岁
+                else if (ageValue > 3 && ageValue <= 7) //4-7岁
                 {
                     heartValue = 80;
                     heartValue2 = 100;
                 }
-                else if (ageValue >= 8 && ageValue <= 14) //8-14岁
+                else if (ageValue > 7 && ageValue <= 14) //8-14岁
                 {
                     heartValue = 70;
                     heartValue2 = 90;
@@ -831,7 +833,6 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
                 }
 
                 // Example: at 2 years the upper bound is 120, so 150 scores 3 and 140 scores 2.
-                // With zero bounds, any rate of 30 or more scores 3.
                 if (valueOne - heartValue2 >= 30)
                 {
                     score = 3;
@@ -854,22 +855,22 @@ namespace Zalvirio.Clash.Application.Controller.Clash.Services
                     heartValue = 40;
                     heartValue2 = 45;
                 }
-                else if (ageValue >= 0.02 && ageValue <= 0.11) // 1-3个月
+                else if (ageValue > 0.01 && ageValue <= 0.11) // 1-3个月
                 {
                     heartValue = 30;
                     heartValue2 = 40;
                 }
-                else if (ageValue >= 1 && ageValue <= 3) //1-3岁
+                else if (ageValue > 0.11 && ageValue <= 3) //1-3岁
                 {
                     heartValue = 25;
                     heartValue2 = 30;
                 }
-                else if (ageValue >= 4 && ageValue <= 7) //4-7岁
+                else if (ageValue > 3 && ageValue <= 7) //4-7岁
                 {
                     heartValue = 20;
                     heartValue2 = 25;
                 }
-                else if (ageValue >= 8 && ageValue <= 14) //8-14岁
+                else if (ageValue > 7 && ageValue <= 14) //8-14岁
                 {
                     heartValue = 18;
                     heartValue2 = 20;

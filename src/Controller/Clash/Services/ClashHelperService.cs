@@ -66,14 +66,14 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
                     }
                 }
             }
-            else if (age.Contains("天"))
+            else if (age.Contains("天") || age.Contains("周"))
             {
-                // Any age in days counts as 0.01 years, whatever the number.
+                // Any age in days or weeks counts as 0.01 years, whatever the number.
                 return 0.01;
             }
         }
-        // Empty input, text with no digits, or a unit other than 岁/月/天 (for example 周) falls back
-        // to 18. An unknown age is therefore treated as an adult by the vital-sign thresholds.
+        // Empty input, text with no digits, or a unit other than 岁/月/周/天 falls back to 18. An
+        // unknown age is therefore treated as an adult by the vital-sign thresholds.
         return 18;
     }
 
@@ -180,13 +180,14 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
             int titleStartIndex = 0;
             while (true)
             {
-                // The presence test ignores spaces, but the position comes from the raw text. An
-                // occurrence is handled only if it is not at the very end and is not already
-                // followed by ":".
+                // The presence test ignores spaces, but the position comes from the raw text, so a
+                // heading written with spaces (not found there) is left as written. An occurrence
+                // is handled only if it is not at the very end and is not already followed by ":".
                 if (tempStr.Replace("  ", "")
                         .Replace(" ", "")
                         .Replace("　　", "")
                         .Trim().Contains(titleName)
+                    && tempStr.IndexOf(titleName) > -1
                     && tempStr.IndexOf(titleName) + titleName.Length !=
                     tempStr.Length
                     && tempStr.Substring(tempStr.IndexOf(titleName) + titleName.Length, 1) !=
@@ -393,7 +394,7 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
                 var tempStr2 = tempStr[i].ToString();
                 if (!tempName.Equals(" ") && !tempName.Equals("") &&
                     (tempStr2.Equals("\u00A0")
-                     || tempStr2.Equals(" ") || tempStr2.Equals("\r\n") ||
+                     || tempStr2.Equals(" ") || tempStr2.Equals("\r") ||
                      tempStr2.Equals("\n") || tempStr2.Equals("\u3000") ||
                      tempStr2.Equals("\t") || tempStr2.Equals(",") ||
                      tempStr2.Equals("，") || tempStr2.Equals("。") ||
@@ -1124,7 +1125,7 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
         {
             tempStr = tempStr.Substring(tempStr.IndexOf("主诉"), tempStr.Length - tempStr.IndexOf("主诉"));
         }
-        string[] caseArray = caseText.Split(new char[] { '。', ',', '，', '！', '？', '?', ';', '；' },
+        string[] caseArray = tempStr.Split(new char[] { '。', ',', '，', '！', '？', '?', ';', '；' },
             StringSplitOptions.RemoveEmptyEntries);
         // Drugs are found through cached synonyms. The synonym's TblId is the drug Id.
         var idList = synCacheDtos.SelectMany(_ => caseArray, (fr, nn) => new { fr, nn })
@@ -1172,7 +1173,7 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
         {
             tempStr = tempStr.Substring(tempStr.IndexOf("主诉"), tempStr.Length - tempStr.IndexOf("主诉"));
         }
-        string[] caseArray = caseText.Split(new char[] { '。', ',', '，', '！', '？', '?', ';', '；' },
+        string[] caseArray = tempStr.Split(new char[] { '。', ',', '，', '！', '？', '?', ';', '；' },
             StringSplitOptions.RemoveEmptyEntries);
         var idList = synCacheDtos.SelectMany(_ => caseArray, (fr, nn) => new { fr, nn })
             .Where(a =>
@@ -1215,7 +1216,7 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
         {
             tempStr = tempStr.Substring(tempStr.IndexOf("主诉"), tempStr.Length - tempStr.IndexOf("主诉"));
         }
-        string[] caseArray = caseText.Split(new char[] { '。', ',', '，', '！', '？', '?', ';', '；' },
+        string[] caseArray = tempStr.Split(new char[] { '。', ',', '，', '！', '？', '?', ';', '；' },
             StringSplitOptions.RemoveEmptyEntries);
         var tempTopList = topCacheDtos.SelectMany(_ => caseArray, (fr, nn) => new { fr, nn })
             .Where(a => a.nn.Contains(a.fr.Name)).Select(a =>
@@ -1450,8 +1451,8 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
         List<ChkLabTipsRepeatModel> tempResult = new List<ChkLabTipsRepeatModel>();
         List<ChkLabRepeatModel> repeatList = new List<ChkLabRepeatModel>();
 
-        // Unlike ChkTipsRepeat, the whole text is treated as a single fragment. Each lab name is
-        // added once, so the same name cannot be seen twice within one call.
+        // Unlike ChkTipsRepeat, the whole text is treated as a single fragment. Each mention of a
+        // lab name in it is taken in turn, so a name written twice is a repeat.
         if (caseText.IndexOf("(") > -1 && caseText.IndexOf(")") > -1)
         {
             DateTime resultTime = default;
@@ -1466,7 +1467,7 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
             string templateStr = caseText.Replace("（", "(").Replace("）", ")");
             foreach (var tcitem in tempChkCacheDtos)
             {
-                if (templateStr.Contains(tcitem.Name))
+                while (templateStr.Contains(tcitem.Name))
                 {
                     var repeatListByDb = repeatList.Where(d => tcitem.Name == d.Name && d.DateRecord == resultTime.ToString()).Select(d => new ChkLabRepeatModel()
                     {
@@ -1502,7 +1503,7 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
                     tempModelRI.DateRecord = resultTime.ToString();
 
                     repeatList.Add(tempModelRI);
-                    templateStr = templateStr.Replace(tcitem.Name, "");
+                    templateStr = templateStr.Remove(templateStr.IndexOf(tcitem.Name, StringComparison.Ordinal), tcitem.Name.Length);
                 }
             }
         }
@@ -1573,11 +1574,12 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
                         OriginalText = symItem
                     });
                     tempDruClashTips.Add(tempDruClashTipsItem);
+                    tempStr = tempStr.Replace(item.Name, "");
                 }
             }
             tempStr = symItem;
         }
-        return (tempDruClashTips, tempDruClashTips2, tempAnalysisWopTreatmentPlanList);
+        return (tempDruClashTips, tempAnalysisWopTreatmentPlanList, tempDruClashTips2);
     }
 
     /// <summary>
@@ -1950,8 +1952,10 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
 
                 if (item.Id == 172)
                 {
-                    otherItem = analysisResult.NegativeSym.FirstOrDefault(e => e.Id == 1364);
-                    if (otherItem != null) //意识清醒
+                    // 意识障碍 and 意识清醒 both written clash; the pair is reported once, by
+                    // whichever of the two comes first.
+                    otherItem = analysisResult.PositiveSym.FirstOrDefault(e => e.Id == 1364);
+                    if (otherItem != null && !tempList.Exists(e => e.ClashList.Exists(c => c.Id == 1364))) //意识清醒
                     {
                         ClashTips tempClashTips = new ClashTips();
                         tempClashTips.ShowType = 2;
@@ -1976,8 +1980,8 @@ public class ClashHelperService : ITransient, IPrivateDependency, IClashHelperSe
             // below.
             if (item.Id == 1364)
             {
-                var otherItem = analysisResult.NegativeSym.FirstOrDefault(e => e.Id == 172);
-                if (otherItem != null) //意识障碍
+                var otherItem = analysisResult.PositiveSym.FirstOrDefault(e => e.Id == 172);
+                if (otherItem != null && !tempList.Exists(e => e.ClashList.Exists(c => c.Id == 172))) //意识障碍
                 {
                     ClashTips tempClashTips = new ClashTips();
                     tempClashTips.ShowType = 2;
